@@ -34,10 +34,10 @@ internal partial class Module1
     internal static uint __exit_list_size_app_domain;
 
     [FixedAddressValueType]
-    internal static unsafe delegate*<void>* __onexitbegin_app_domain;
+    internal static unsafe void* __onexitbegin_app_domain;
 
     [FixedAddressValueType]
-    internal static unsafe delegate*<void>* __onexitend_app_domain;
+    internal static unsafe void* __onexitend_app_domain;
 
     [FixedAddressValueType]
     internal static unsafe void* lockHandle;
@@ -45,31 +45,31 @@ internal partial class Module1
     [FixedAddressValueType]
     internal static int lockRefCount;
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="constructString", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.p* constructString(std.p* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="constructStringFromChars", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.p* constructString(std.p* p0, sbyte* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="copyConstructString", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.p* constructString(std.p* p0, std.p* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="destroyString", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void destroyString(std.p* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="assignString", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.p* assignString(std.p* p0, sbyte* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="stringCStr", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe sbyte* stringCStr(std.p* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="containerAssign", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.ca* containerAssign(std.ca* p0, std.ca* p1);
 
@@ -81,19 +81,19 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void logMessage(clm_win32.Log.clmLoggerComponent* p0, clm.trusted_string* p1, sbyte* p2, sbyte* p3, sbyte* p4);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="operatorDelete", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void delete(void* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="operatorDeleteArray", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void deleteArray(void* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="memset", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* memset(void* p0, int p1, uint p2);
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.StdCall, EntryPoint="SetLocalTime", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int SetLocalTime(_SYSTEMTIME* p0);
 
@@ -105,41 +105,41 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void destroyTrustedString(clm.trusted_string* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="copyConstructException", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.exception* constructException(std.exception* p0, std.exception* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="destroyException", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void destroyException(std.exception* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="measureString", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint measureString(sbyte* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="compareInts", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool compareInts(int* p0, int* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="queryState", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int queryState();
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="streamGood", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool streamGood(std.ios_base* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="streamFlags", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int streamFlags(std.ios_base* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="streamWidth", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int streamWidth(std.ios_base* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="setStreamWidth", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int streamWidth(std.ios_base* p0, int p1);
 
@@ -152,7 +152,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool trustedStringEmpty(clm.trusted_string* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="destroyStringBuffer", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void destroyStringBuffer(std.bl* p0);
 
@@ -173,120 +173,120 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.p* formatLogEntry(std.p* p0, sbyte* p1, clm.trusted_string* p2, sbyte* p3, sbyte* p4, sbyte* p5);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="clearString", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void clearString(std.p* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="stringEmpty", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool stringEmpty(std.p* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="setStreamState", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void setStreamState(std.aw* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="streamBuffer", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.an* streamBuffer(std.aw* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="writeInt", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.ay* writeInt(std.ay* p0, int p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="flushStream", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.ay* flushStream(std.ay* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="constructStringBuffer", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.bl* constructStringBuffer(std.bl* p0, int p1, int p2);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="stringBufferGet", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.p* stringBufferGet(std.bl* p0, std.p* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="stringBufferSet", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void stringBufferSet(std.bl* p0, std.p* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="bufferPutChar", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int bufferPutChar(std.an* p0, sbyte p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="bufferLock", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void bufferLock(std.an* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="streamFill", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe sbyte streamFill(std.aw* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="bufferUnlock", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void bufferUnlock(std.an* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="streamTie", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.ay* streamTie(std.aw* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="streamSuffix", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void streamSuffix(std.ay* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="bufferPutChars", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int bufferPutChars(std.an* p0, sbyte* p1, int p2);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="operatorNew", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* @new(uint p0);
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.StdCall, EntryPoint="GetCurrentProcessId", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern uint GetCurrentProcessId();
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="__CxxQueryExceptionSize", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int __CxxQueryExceptionSize();
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="_time64", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe long _time64(long* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="__CxxDetectRethrow", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int __CxxDetectRethrow(void* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="_difftime64", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern double _difftime64(long p0, long p1);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="_splitpath_s", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int _splitpath_s(sbyte* p0, sbyte* p1, uint p2, sbyte* p3, uint p4, sbyte* p5, uint p6, sbyte* p7, uint p8);
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.StdCall, EntryPoint="GetModuleFileNameA", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint GetModuleFileNameA(HINSTANCE__* p0, sbyte* p1, uint p2);
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.StdCall, EntryPoint="_CxxThrowException", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="__CxxUnregisterExceptionObject", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="__CxxExceptionFilter", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="_invalid_parameter_noinfo", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void _invalid_parameter_noinfo();
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="__CxxRegisterExceptionObject", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
 
@@ -298,24 +298,24 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void destroyGuard(clm.trusted_string.guard* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="uncaughtException", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool uncaughtException();
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="constructExceptionWithMessage", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.exception* constructException(std.exception* p0, sbyte** p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="constructException", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.exception* constructException(std.exception* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="writeString", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.ay* writeString(std.ay* p0, std.p* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="memmove_s", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int memmove_s(void* p0, uint p1, void* p2, uint p3);
 
@@ -327,47 +327,47 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe clm.activatable_t* constructActivatable(clm.activatable_t* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="destroyStringStream", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void destroyStringStream(std.bn* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="assignStringCopy", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.p* assignString(std.p* p0, std.p* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="appendString", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.p* appendString(std.p* p0, std.p* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="appendChars", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.p* appendString(std.p* p0, sbyte* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="stringInsert", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.fx* stringInsert(std.p* p0, std.fx* p1, std.fa p2);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="stringBegin", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.fx* stringBegin(std.p* p0, std.fx* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="stringEnd", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.fx* stringEnd(std.p* p0, std.fx* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="stringReverseBegin", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.hy* stringReverseBegin(std.p* p0, std.hy* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="constructStringStream", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.bn* constructStringStream(std.bn* p0, int p1, int p2);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="stringStreamGet", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.p* stringStreamGet(std.bn* p0, std.p* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="stringData", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe sbyte* stringData(std.p* p0);
 
@@ -381,25 +381,17 @@ internal partial class Module1
 
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int writeOfflineFile(clm_win32.OfflineFile* p0, sbyte* p1, sbyte* p2, void* p3, uint p4);
-
-    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int writeOfflineFile(clm_win32.OfflineFile* p0, sbyte* p1, void* p2, uint p3);
-
-    [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int readOfflineFile(clm_win32.OfflineFile* p0, sbyte* p1, sbyte* p2, std.jb* p3);
 
     [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int readOfflineFile(clm_win32.OfflineFile* p0, sbyte* p1, std.jb* p2);
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.StdCall, EntryPoint="Sleep", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void Sleep(uint p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="strchr", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe sbyte* strchr(sbyte* p0, int p1);
 
@@ -407,12 +399,12 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.p* readTrustedString(clm.trusted_string* p0, std.p* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="stringLess", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool stringLess(std.p* p0, std.p* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="memcpy", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* memcpy(void* p0, void* p1, uint p2);
 
@@ -420,19 +412,19 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int compareValues(int* p0, int* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="strcat_s", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int strcat_s(sbyte* p0, uint p1, sbyte* p2);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="strcpy_s", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int strcpy_s(sbyte* p0, uint p1, sbyte* p2);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="findSubstring", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe sbyte* findSubstring(sbyte* p0, sbyte* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="stringSize", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint stringSize(std.p* p0);
 
@@ -444,47 +436,47 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void duplicateString(sbyte** p0, sbyte* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="appendCString", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.p* appendCString(std.p* p0, sbyte* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="reserveString", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void reserveString(std.p* p0, uint p1);
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.StdCall, EntryPoint="RegCloseKey", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int RegCloseKey(HKEY__* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.StdCall, EntryPoint="VerifyVersionInfoW", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int VerifyVersionInfoW(_OSVERSIONINFOEXW* p0, uint p1, ulong p2);
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.StdCall, EntryPoint="RegOpenKeyExA", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int RegOpenKeyExA(HKEY__* p0, sbyte* p1, uint p2, uint p3, HKEY__** p4);
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.StdCall, EntryPoint="GetComputerNameExA", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int GetComputerNameExA(_COMPUTER_NAME_FORMAT p0, sbyte* p1, uint* p2);
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.StdCall, EntryPoint="RegQueryValueExA", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int RegQueryValueExA(HKEY__* p0, sbyte* p1, uint* p2, uint* p3, byte* p4, uint* p5);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="strlen", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint strlen(sbyte* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="malloc", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* malloc(uint p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="free", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void free(void* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.StdCall, EntryPoint="VerSetConditionMask", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern ulong VerSetConditionMask(ulong p0, uint p1, byte p2);
 
@@ -496,7 +488,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe clm.trusted_string* assignTrustedString(clm.trusted_string* p0, sbyte* p1);
 
-    [DllImport("", CallingConvention=CallingConvention.StdCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.StdCall, EntryPoint="GetNativeSystemInfo", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void GetNativeSystemInfo(_SYSTEM_INFO* p0);
 
@@ -504,7 +496,7 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* _getFiberPtrId();
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="_amsg_exit", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void _amsg_exit(int p0);
 
@@ -512,63 +504,71 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern void __security_init_cookie();
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void throwModuleLoadException(string p0, Exception p1);
+    public static void throwModuleLoadException(string p0, Exception p1)
+    {
+        throw new b.ModuleLoadException(p0, p1);
+    }
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void throwModuleLoadException(string p0);
+    public static void throwModuleLoadException(string p0)
+    {
+        throw new b.ModuleLoadException(p0);
+    }
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="raiseModuleLoadFailure", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void raiseModuleLoadFailure();
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void throwNestedModuleLoadException(Exception p0, Exception p1);
+    public static void throwNestedModuleLoadException(Exception p0, Exception p1)
+    {
+        throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", p0, p1);
+    }
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
-    [SuppressUnmanagedCodeSecurity]
-    public static extern void registerModuleUninitializer(EventHandler p0);
+    public static void registerModuleUninitializer(EventHandler p0)
+    {
+        AppDomain.CurrentDomain.DomainUnload += p0;
+        if (AppDomain.CurrentDomain.IsDefaultAppDomain())
+        {
+            AppDomain.CurrentDomain.ProcessExit += p0;
+        }
+    }
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="_cexit", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void _cexit();
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="__FrameUnwindFilter", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="terminate", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void terminate();
 
-    [DllImport("", CallingConvention=CallingConvention.ThisCall, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.ThisCall, EntryPoint="facetRelease", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.locale.facet* facetRelease(std.locale.facet* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="lockitEnter", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void lockitEnter(int p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="lockitLeave", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void lockitLeave(int p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="abort", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void abort();
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="_encode_pointer", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* _encode_pointer(void* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="_decode_pointer", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* _decode_pointer(void* p0);
 
-    [DllImport("", CallingConvention=CallingConvention.Cdecl, EntryPoint="", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="_encoded_null", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* _encoded_null();
 
@@ -3084,15 +3084,15 @@ internal partial class Module1
                 }
                 else
                 {
-                    ((System.Web.Services.Protocols.WebClientProtocol)*(object*)zfnos).Credentials = new System.Net.NetworkCredential(textArray[0], textArray[1]);
+                    ((System.Web.Services.Protocols.WebClientProtocol)(*(object*)zfnos)).Credentials = new System.Net.NetworkCredential(textArray[0], textArray[1]);
                     textArray[1] = null;
                     textArray[0] = null;
                     textArray = null;
                     str = null;
-                    ((System.Web.Services.Protocols.WebClientProtocol)*(object*)zfnos).PreAuthenticate = true;
+                    ((System.Web.Services.Protocols.WebClientProtocol)(*(object*)zfnos)).PreAuthenticate = true;
                     if ((proxy != null) && (*proxy != 0))
                     {
-                        ((System.Web.Services.Protocols.HttpWebClientProtocol)*(object*)zfnos).Proxy = createWebProxy(proxy);
+                        ((System.Web.Services.Protocols.HttpWebClientProtocol)(*(object*)zfnos)).Proxy = createWebProxy(proxy);
                     }
                     ret = 0;
                 }
