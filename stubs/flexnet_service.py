@@ -28,6 +28,8 @@ class Refuser(BaseHTTPRequestHandler):
             fields = {local(e.tag): (e.text or "") for e in call.iter()}
         except (ET.ParseError, StopIteration):
             pass
+        action = self.headers.get("SOAPAction", "").strip('"').replace("/", ":").rsplit(":", 1)[-1]
+        operation = action or operation
         user = "(none)"
         auth = self.headers.get("Authorization", "")
         if auth.startswith("Basic "):

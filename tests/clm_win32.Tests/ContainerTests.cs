@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using clm_win32.Example;
 using Xunit;
 
 namespace clm_win32.Tests

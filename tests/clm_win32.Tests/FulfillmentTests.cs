@@ -1,5 +1,6 @@
 using System.IO;
 using clm_win32.services.flexnet.LicenseService;
+using clm_win32.Example;
 using Xunit;
 using State = clm_win32.Entitlement.fulfillmentstate_t;
 
@@ -8,28 +9,11 @@ namespace clm_win32.Tests
     // Against the licence-service stand-in on 127.0.0.1 (stubs/with-servers), which refuses every query.
     public unsafe class FulfillmentTests
     {
-        private static fulfillmentDataType Record(string fulfillmentId, State state, string activationId)
-        {
-            fulfillmentDataType record = new fulfillmentDataType();
-            record.fulfillmentId = fulfillmentId;
-            record.state = state;
-            record.activationId = activationId;
-            return record;
-        }
-
-        private static getFulfillmentsQueryResponseType Response(params fulfillmentDataType[] records)
-        {
-            getFulfillmentsQueryResponseType rsp = new getFulfillmentsQueryResponseType();
-            rsp.responseData = records;
-            return rsp;
-        }
-
         private static void AssertRefused(int hr, std.p* message, string state, std.hx* ids)
         {
             string text = Native.Text(message);
             Assert.True(hr < 0);
-            Assert.Contains("getFulfillmentsQuery", text);
-            Assert.Contains("entitlement ENT-1", text);
+            Assert.Contains("getFulfillmentsQuery for entitlement ENT-1", text);
             Assert.Contains(state, text);
             Assert.Contains("user licensee", text);
             Assert.Empty(Native.Ids(ids));
@@ -70,7 +54,7 @@ namespace clm_win32.Tests
         [Fact]
         public void CollectsTheIdsOfTheRecordsThatPass()
         {
-            getFulfillmentsQueryResponseType rsp = Response(Record("F1", State.FULFILLMENT_STATE_ACTIVE, "A1"), Record("F2", State.FULFILLMENT_STATE_OBSOLETE, "A2"), Record("F3", State.FULFILLMENT_STATE_ACTIVE, "A3"));
+            getFulfillmentsQueryResponseType rsp = Native.Response(Native.Record("F1", State.FULFILLMENT_STATE_ACTIVE, "A1"), Native.Record("F2", State.FULFILLMENT_STATE_OBSOLETE, "A2"), Native.Record("F3", State.FULFILLMENT_STATE_ACTIVE, "A3"));
             std.hx* all = Native.NewSet();
             std.hx* current = Native.NewSet();
             std.hx* filtered = Native.NewSet();
@@ -86,7 +70,7 @@ namespace clm_win32.Tests
             Assert.Equal(new[] { "F1", "F3" }, Native.Ids(current));
             Assert.Equal(0, Module1.collectFulfillmentIds(rsp, false, filter, filtered));
             Assert.Equal(new[] { "F1", "F2" }, Native.Ids(filtered));
-            Assert.Equal(-1878983661, Module1.collectFulfillmentIds(Response(), false, null, all));
+            Assert.Equal(-1878983661, Module1.collectFulfillmentIds(Native.Response(), false, null, all));
             Assert.Equal(-1878983661, Module1.collectFulfillmentIds(new getFulfillmentsQueryResponseType(), false, null, all));
         }
 
@@ -99,9 +83,9 @@ namespace clm_win32.Tests
             std.hx* active = Native.NewSet();
             std.hx* obsolete = Native.NewSet();
 
-            Assert.Equal(0, Module1.saveFulfillments(file, Module1.xh, Native.Chars("ENT-1"), Response(Record("F1", State.FULFILLMENT_STATE_ACTIVE, "A1"), Record("F2", State.FULFILLMENT_STATE_ACTIVE, "A2")), message));
-            Assert.Equal(0, Module1.saveFulfillments(file, Module1.xi, Native.Chars("ENT-1"), Response(Record("F9", State.FULFILLMENT_STATE_OBSOLETE, "A9")), message));
-            Assert.Equal(0, Module1.saveFulfillments(file, Module1.xh, Native.Chars("ENT-2"), Response(Record("F5", State.FULFILLMENT_STATE_ACTIVE, "A5")), message));
+            Assert.Equal(0, Module1.saveFulfillments(file, Module1.xh, Native.Chars("ENT-1"), Native.Response(Native.Record("F1", State.FULFILLMENT_STATE_ACTIVE, "A1"), Native.Record("F2", State.FULFILLMENT_STATE_ACTIVE, "A2")), message));
+            Assert.Equal(0, Module1.saveFulfillments(file, Module1.xi, Native.Chars("ENT-1"), Native.Response(Native.Record("F9", State.FULFILLMENT_STATE_OBSOLETE, "A9")), message));
+            Assert.Equal(0, Module1.saveFulfillments(file, Module1.xh, Native.Chars("ENT-2"), Native.Response(Native.Record("F5", State.FULFILLMENT_STATE_ACTIVE, "A5")), message));
 
             Assert.Equal(0, Module1.getActiveFulfillmentsOffline(file, Native.Chars("ENT-1"), active, message));
             Assert.Equal(new[] { "F1", "F2" }, Native.Ids(active));
@@ -120,7 +104,7 @@ namespace clm_win32.Tests
 
             Assert.True(Module1.getActiveFulfillmentsOffline(file, Native.Chars("ENT-1"), ids, message) < 0);
             Assert.Contains(path, Native.Text(message));
-            Assert.Equal(0, Module1.saveFulfillments(file, Module1.xh, Native.Chars("ENT-2"), Response(Record("F5", State.FULFILLMENT_STATE_ACTIVE, "A5")), message));
+            Assert.Equal(0, Module1.saveFulfillments(file, Module1.xh, Native.Chars("ENT-2"), Native.Response(Native.Record("F5", State.FULFILLMENT_STATE_ACTIVE, "A5")), message));
             Assert.True(Module1.getActiveFulfillmentsOffline(file, Native.Chars("ENT-1"), ids, message) < 0);
             Assert.Contains("ENT-1", Native.Text(message));
             Assert.True(Module1.getObsoleteFulfillmentsOffline(file, Native.Chars("ENT-2"), ids, message) < 0);

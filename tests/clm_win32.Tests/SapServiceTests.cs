@@ -1,5 +1,6 @@
 using System.Net;
 using clm_win32.services.sap;
+using clm_win32.Example;
 using Xunit;
 
 namespace clm_win32.Tests

@@ -1,4 +1,5 @@
 using System;
+using clm_win32.Example;
 using Xunit;
 
 namespace clm_win32.Tests

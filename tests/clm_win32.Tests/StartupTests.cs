@@ -3,6 +3,8 @@ using System.IO;
 using System.Text;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace clm_win32.Tests
 {
     public unsafe class StartupTests

@@ -1,3 +1,4 @@
+using clm_win32.Example;
 using Xunit;
 
 namespace clm_win32.Tests

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using Xunit;
+using clm_win32.services.flexnet.LicenseService;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-namespace clm_win32.Tests
+namespace clm_win32.Example
 {
     // What the module's native callers did: strings, sets and vectors in the arena, built with the module's own functions.
     internal static unsafe class Native
@@ -69,14 +67,31 @@ namespace clm_win32.Tests
             return vector;
         }
 
+        internal static fulfillmentDataType Record(string fulfillmentId, clm_win32.Entitlement.fulfillmentstate_t state, string activationId)
+        {
+            fulfillmentDataType record = new fulfillmentDataType();
+            record.fulfillmentId = fulfillmentId;
+            record.state = state;
+            record.activationId = activationId;
+            return record;
+        }
+
+        internal static getFulfillmentsQueryResponseType Response(params fulfillmentDataType[] records)
+        {
+            getFulfillmentsQueryResponseType rsp = new getFulfillmentsQueryResponseType();
+            rsp.responseData = records;
+            return rsp;
+        }
+
         internal static clm_win32.OfflineFile* NewOfflineFile(string path)
         {
             clm_win32.OfflineFile* file = (clm_win32.OfflineFile*)Module1.@new(260u);
 
-            Assert.Equal(0, Module1.copyPath((a.gh*)file, Chars(path)));
+            Module1.copyPath((a.gh*)file, Chars(path));
             return file;
         }
 
+        // The time that the SetLocalTime stand-in was last asked to set; 0 when it was not asked since.
         [DllImport("clmstub", EntryPoint = "takeLocalTime")]
         internal static extern int TakeLocalTime(_SYSTEMTIME* time);
     }
