@@ -153,15 +153,23 @@ internal partial class Module1
         }
         else
         {
-            using (UnmanagedMemoryStream stream = new UnmanagedMemoryStream((byte*)*(int*)((nint)data + 12), byteVectorSize(data)))
+            try
             {
-                rsp = (getFulfillmentsQueryResponseType)fulfillmentsSerializer.Deserialize(stream);
+                using (UnmanagedMemoryStream stream = new UnmanagedMemoryStream((byte*)*(int*)((nint)data + 12), byteVectorSize(data)))
+                {
+                    rsp = (getFulfillmentsQueryResponseType)fulfillmentsSerializer.Deserialize(stream);
+                }
+                if (clearIds)
+                {
+                    setEraseAll((std.ht*)fulfillmentIDs);
+                }
+                ret = collectFulfillmentIds(rsp, false, null, fulfillmentIDs);
             }
-            if (clearIds)
+            catch (Exception e)
             {
-                setEraseAll((std.ht*)fulfillmentIDs);
+                toNativeString(e.Message, errorMessage);
+                ret = toHRESULT(e);
             }
-            ret = collectFulfillmentIds(rsp, false, null, fulfillmentIDs);
         }
         destroyByteVector((std.jf*)data);
         delete((void*)data);
@@ -194,9 +202,17 @@ internal partial class Module1
                     continue;
                 }
             }
-            id = newString(record.fulfillmentId);
-            setInsert((std.ht*)fulfillmentIDs, id);
+            id = constructString((std.p*)@new(28u));
+            ret = toNativeString(record.fulfillmentId, id);
+            if (ret == 0)
+            {
+                setInsert((std.ht*)fulfillmentIDs, id);
+            }
             deleteString(id);
+            if (ret != 0)
+            {
+                break;
+            }
         }
         return ret;
     }

@@ -70,6 +70,7 @@ namespace clm_win32.Tests
             Assert.Equal(new[] { "F1", "F3" }, Native.Ids(current));
             Assert.Equal(0, Module1.collectFulfillmentIds(rsp, false, filter, filtered));
             Assert.Equal(new[] { "F1", "F2" }, Native.Ids(filtered));
+            Assert.Equal(-2147467261, Module1.collectFulfillmentIds(Native.Response(Native.Record(null, State.FULFILLMENT_STATE_ACTIVE, "A4")), false, null, all));
             Assert.Equal(-1878983661, Module1.collectFulfillmentIds(Native.Response(), false, null, all));
             Assert.Equal(-1878983661, Module1.collectFulfillmentIds(new getFulfillmentsQueryResponseType(), false, null, all));
         }
@@ -108,6 +109,8 @@ namespace clm_win32.Tests
             Assert.True(Module1.getActiveFulfillmentsOffline(file, Native.Chars("ENT-1"), ids, message) < 0);
             Assert.Contains("ENT-1", Native.Text(message));
             Assert.True(Module1.getObsoleteFulfillmentsOffline(file, Native.Chars("ENT-2"), ids, message) < 0);
+            File.AppendAllText(path, "ENT-3=bm90IGEgcmVzcG9uc2U=\n");
+            Assert.True(Module1.getActiveFulfillmentsOffline(file, Native.Chars("ENT-3"), ids, message) < 0);
             Assert.Empty(Native.Ids(ids));
             File.Delete(path);
         }
