@@ -41,9 +41,10 @@ namespace clm_win32.SNTP
                     response = client.Receive(ref remote);
                     received = DateTime.UtcNow;
                 }
-                if (response.Length < 48 || (response[0] & 0x07) != 4)
+                // A server-mode answer, neither unsynchronized (leap indicator 3) nor a refusal (stratum 0), with a transmit time
+                if (response.Length < 48 || (response[0] & 0x07) != 4 || (response[0] & 0xC0) == 0xC0 || response[1] == 0 || ReadTimestamp(response, 40) == Epoch)
                 {
-                    Module1.toNativeString("The time server " + server + " sent no SNTP answer.", errorMessage);
+                    Module1.toNativeString("The time server " + server + " sent no usable SNTP answer.", errorMessage);
                     return Module1.HRESULT_FROM_WIN32(13u); // ERROR_INVALID_DATA
                 }
 

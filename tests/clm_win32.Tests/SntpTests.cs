@@ -1,4 +1,7 @@
 using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using clm_win32.Example;
 using Xunit;
 
@@ -32,6 +35,24 @@ namespace clm_win32.Tests
             Assert.True(Module1.updateSystemTime(Native.Chars("127.0.0.2"), 0u, message) < 0);
             Assert.Contains("127.0.0.2", Native.Text(message));
             Assert.Equal(-2147024809, Module1.updateSystemTime(Native.Chars(""), 0u, message));
+        }
+
+        [Fact]
+        public void RefusesAnUnsynchronizedAnswer()
+        {
+            std.p* message = Module1.newString("");
+            _SYSTEMTIME time;
+            Native.TakeLocalTime(&time);
+            using (UdpClient server = new UdpClient(new IPEndPoint(IPAddress.Parse("127.0.0.3"), 123)))
+            {
+                // Server mode, leap indicator 3 (unsynchronized), stratum 0, every timestamp zero.
+                Task answer = Task.Run(() => { IPEndPoint client = null; server.Receive(ref client); byte[] reply = new byte[48]; reply[0] = 0xDC; server.Send(reply, 48, client); });
+
+                Assert.True(Module1.updateSystemTime(Native.Chars("127.0.0.3"), 3600u, message) < 0);
+                answer.Wait();
+            }
+            Assert.Contains("127.0.0.3", Native.Text(message));
+            Assert.Equal(0, Native.TakeLocalTime(&time));
         }
     }
 }
