@@ -62,7 +62,7 @@ namespace clm_win32.Example
                 Module1.assignString((std.p*)((nint)value + 4), Chars(id));
                 *(int*)((nint)vector + 16) = (int)Module1.activatableUninitializedFill(vector, (clm.activatable_t*)*(int*)((nint)vector + 16), 1u, value);
             }
-            Module1.afk(value);
+            Module1.activatableDestructor(value);
             Module1.delete(value);
             return vector;
         }

@@ -7,7 +7,7 @@ internal partial class Module1
 {
     internal static readonly int[] activatableStrings = new int[] { 4, 32, 60, 92, 120, 148, 176, 204, 256, 288, 320 };
 
-    internal static unsafe std._Container_base_aux* zh(std._Iterator_base_aux* this0)
+    internal static unsafe std._Container_base_aux* iteratorContainer(std._Iterator_base_aux* this0)
     {
         std._Container_base_aux* ret;
 
@@ -24,42 +24,37 @@ internal partial class Module1
         return @new(_Count * _Size);
     }
 
-    internal static unsafe std._Aux_cont* aef(uint _Count, int __unnamed001)
+    internal static unsafe std._Aux_cont* newAuxConts(uint _Count, int __unnamed001)
     {
         return (std._Aux_cont*)allocateObjects(_Count, 4u);
     }
 
-    internal static unsafe clm_win32.Log.clmLoggerComponent** aee(uint _Count, int __unnamed001)
+    internal static unsafe clm_win32.Log.clmLoggerComponent** newLoggers(uint _Count, int __unnamed001)
     {
         return (clm_win32.Log.clmLoggerComponent**)allocateObjects(_Count, 4u);
     }
 
-    internal static unsafe std.fw._Node* adv(uint _Count, int __unnamed001)
+    internal static unsafe std.fw._Node* newListNodes(uint _Count, int __unnamed001)
     {
         return (std.fw._Node*)allocateObjects(_Count, 12u);
     }
 
-    internal static unsafe clm.activatable_t* akt(uint _Count, int __unnamed001)
+    internal static unsafe clm.activatable_t* newActivatables(uint _Count, int __unnamed001)
     {
         return (clm.activatable_t*)allocateObjects(_Count, 368u);
     }
 
-    internal static unsafe std.ie._Node* akw(uint _Count, int __unnamed001)
+    internal static unsafe std.ie._Node* newTreeNodes(uint _Count, int __unnamed001)
     {
         return (std.ie._Node*)allocateObjects(_Count, 44u);
     }
 
-    internal static unsafe byte* amt(uint _Count, int __unnamed001)
+    internal static unsafe byte* newBytes(uint _Count, int __unnamed001)
     {
         return (byte*)allocateObjects(_Count, 1u);
     }
 
-    internal static void acq()
-    {
-        throw new InvalidOperationException("vector<T> too long");
-    }
-
-    internal static void alv()
+    internal static void vectorTooLong()
     {
         throw new InvalidOperationException("vector<T> too long");
     }
@@ -80,32 +75,32 @@ internal partial class Module1
         *(int*)this0 = 0;
     }
 
-    internal static unsafe void adt(clm_win32.Log.clmLoggerComponent** _First, uint _Count, clm_win32.Log.clmLoggerComponent** _Val, std.fr* _Al)
+    internal static unsafe void uninitializedFillLoggers(clm_win32.Log.clmLoggerComponent** _First, uint _Count, clm_win32.Log.clmLoggerComponent** _Val, std.fr* _Al)
     {
         fillLoggersN(_First, _Count, _Val, _Al, default(std._Scalar_ptr_iterator_tag), default(std._Range_checked_iterator_tag));
     }
 
-    internal static unsafe void aex(clm_win32.Log.clmLoggerComponent** _First, uint _Count, clm_win32.Log.clmLoggerComponent** _Val)
+    internal static unsafe void uncheckedFillLoggers(clm_win32.Log.clmLoggerComponent** _First, uint _Count, clm_win32.Log.clmLoggerComponent** _Val)
     {
         fillLoggersCount(_First, _Count, _Val, default(std._Range_checked_iterator_tag));
     }
 
-    internal static unsafe void adz(clm_win32.Log.clmLoggerComponent** _First, clm_win32.Log.clmLoggerComponent** _Last, std.fr* _Al)
+    internal static unsafe void destroyLoggers(clm_win32.Log.clmLoggerComponent** _First, clm_win32.Log.clmLoggerComponent** _Last, std.fr* _Al)
     {
         destroyLoggerRange(_First, _Last, _Al, default(std._Scalar_ptr_iterator_tag));
     }
 
-    internal static unsafe clm_win32.Log.clmLoggerComponent** aer(clm_win32.Log.clmLoggerComponent** _First, clm_win32.Log.clmLoggerComponent** _Last, clm_win32.Log.clmLoggerComponent** _Dest, std.fr* _Al)
+    internal static unsafe clm_win32.Log.clmLoggerComponent** uninitializedMoveLoggers(clm_win32.Log.clmLoggerComponent** _First, clm_win32.Log.clmLoggerComponent** _Last, clm_win32.Log.clmLoggerComponent** _Dest, std.fr* _Al)
     {
         return moveLoggers(_First, _Last, _Dest, _Al, default(std._Undefined_move_tag), default(std._Range_checked_iterator_tag));
     }
 
-    internal static unsafe clm_win32.Log.clmLoggerComponent** afd(clm_win32.Log.clmLoggerComponent** _First, clm_win32.Log.clmLoggerComponent** _Last, clm_win32.Log.clmLoggerComponent** _Dest, std.fr* _Al)
+    internal static unsafe clm_win32.Log.clmLoggerComponent** uninitializedCopyLoggerRange(clm_win32.Log.clmLoggerComponent** _First, clm_win32.Log.clmLoggerComponent** _Last, clm_win32.Log.clmLoggerComponent** _Dest, std.fr* _Al)
     {
         return uninitializedCopyLoggers(_First, _Last, _Dest, _Al, default(std._Scalar_ptr_iterator_tag), default(std._Range_checked_iterator_tag));
     }
 
-    internal static unsafe void akm(clm.activatable_t* _First, uint _Count, clm.activatable_t* _Val, std.ix* _Al)
+    internal static unsafe void uninitializedFillActivatables(clm.activatable_t* _First, uint _Count, clm.activatable_t* _Val, std.ix* _Al)
     {
         while (0u < _Count)
         {
@@ -115,17 +110,17 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void akn(clm.activatable_t* _First, clm.activatable_t* _Last, std.ix* _Al)
+    internal static unsafe void destroyActivatables(clm.activatable_t* _First, clm.activatable_t* _Last, std.ix* _Al)
     {
         destroyActivatableRange(_First, _Last, _Al, default(std._Nonscalar_ptr_iterator_tag));
     }
 
-    internal static unsafe clm.activatable_t* amm(clm.activatable_t* _First, clm.activatable_t* _Last, clm.activatable_t* _Dest, std.ix* _Al)
+    internal static unsafe clm.activatable_t* uninitializedMoveActivatables(clm.activatable_t* _First, clm.activatable_t* _Last, clm.activatable_t* _Dest, std.ix* _Al)
     {
         return moveActivatables(_First, _Last, _Dest, _Al, default(std._Undefined_move_tag), default(std._Range_checked_iterator_tag));
     }
 
-    internal static unsafe clm.activatable_t* anh(clm.activatable_t* _First, clm.activatable_t* _Last, clm.activatable_t* _Dest, std.ix* _Al)
+    internal static unsafe clm.activatable_t* uninitializedCopyActivatableRange(clm.activatable_t* _First, clm.activatable_t* _Last, clm.activatable_t* _Dest, std.ix* _Al)
     {
         while ((nint)_First != (nint)_Last)
         {
@@ -136,7 +131,7 @@ internal partial class Module1
         return _Dest;
     }
 
-    internal static unsafe void ane(clm.activatable_t* _Ptr, clm.activatable_t* _Val)
+    internal static unsafe void copyConstructActivatable(clm.activatable_t* _Ptr, clm.activatable_t* _Val)
     {
         foreach (int offset in activatableStrings)
         {
@@ -145,7 +140,7 @@ internal partial class Module1
         copyActivatable(_Ptr, _Val);
     }
 
-    internal static unsafe void afk(clm.activatable_t* this0)
+    internal static unsafe void activatableDestructor(clm.activatable_t* this0)
     {
         foreach (int offset in activatableStrings)
         {
@@ -153,30 +148,30 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void amr(byte* _First, byte* _Last, std.jc* _Al)
+    internal static unsafe void destroyBytes(byte* _First, byte* _Last, std.jc* _Al)
     {
         destroyByteRange(_First, _Last, _Al, default(std._Scalar_ptr_iterator_tag));
     }
 
-    internal static unsafe void alp(std.jh* this0)
+    internal static unsafe void byteVectorDestructor(std.jh* this0)
     {
         byteVectorTidy((std.jb*)this0);
         containerRelease((std._Container_base_aux*)this0);
     }
 
-    internal static unsafe void abp(std.fz* this0)
+    internal static unsafe void vectorDestructor(std.fz* this0)
     {
         vectorTidy((std.fj*)this0);
         containerRelease((std._Container_base_aux*)this0);
     }
 
-    internal static unsafe void abg(std.fy* this0)
+    internal static unsafe void listDestructor(std.fy* this0)
     {
         listTidy((std.fb*)this0);
         containerRelease((std._Container_base_aux*)this0);
     }
 
-    internal static unsafe void agm(std.ht* this0)
+    internal static unsafe void setDestructor(std.ht* this0)
     {
         setEraseAll(this0);
         deallocateTreeNode((std.iv*)((nint)this0 + 12), (std.ie._Node*)*(int*)((nint)this0 + 24), 1u);
@@ -184,12 +179,12 @@ internal partial class Module1
         destroyStringSet((std.ib*)this0);
     }
 
-    internal static unsafe void ahv(std.ip* this0)
+    internal static unsafe void treeBaseDestructor(std.ip* this0)
     {
         containerRelease((std._Container_base_aux*)this0);
     }
 
-    internal static unsafe std.ie._Node* aiy(std.ht* this0)
+    internal static unsafe std.ie._Node* buyHeadNode(std.ht* this0)
     {
         std.ie._Node* node;
 
@@ -202,7 +197,7 @@ internal partial class Module1
         return node;
     }
 
-    internal static unsafe sbyte* ahb(std.fa* this0)
+    internal static unsafe sbyte* stringConstIteratorDeref(std.fa* this0)
     {
         std.p* str;
 
@@ -213,7 +208,7 @@ internal partial class Module1
         return (sbyte*)*(int*)((nint)this0 + 4);
     }
 
-    internal static unsafe std.fa* ajh(std.fa* this0, int _Off)
+    internal static unsafe std.fa* stringConstIteratorAdd(std.fa* this0, int _Off)
     {
         std.p* str;
 

@@ -867,7 +867,7 @@ internal partial class Module1
 
     internal static unsafe void destroyVectorHolder(std.fu* this0)
     {
-        abp((std.fz*)this0);
+        vectorDestructor((std.fz*)this0);
     }
 
     internal static unsafe void destroyListValue(std.fv* this0)
@@ -877,7 +877,7 @@ internal partial class Module1
 
     internal static unsafe void destroyListBase(std.fw* this0)
     {
-        abg((std.fy*)this0);
+        listDestructor((std.fy*)this0);
         return;
     }
 
@@ -951,7 +951,7 @@ internal partial class Module1
         {
             if (vectorMaxSize(this0) < _Capacity)
             {
-                acq();
+                vectorTooLong();
             }
             else
             {
@@ -980,7 +980,7 @@ internal partial class Module1
 
     internal static unsafe clm_win32.Log.clmLoggerComponent** vectorUninitializedFill(std.fj* this0, clm_win32.Log.clmLoggerComponent** _Ptr, uint _Count, clm_win32.Log.clmLoggerComponent** _Val)
     {
-        adt(_Ptr, _Count, _Val, (std.fr*)((nint)this0 + 8));
+        uninitializedFillLoggers(_Ptr, _Count, _Val, (std.fr*)((nint)this0 + 8));
         clm_win32.Log.clmLoggerComponent** ret = (clm_win32.Log.clmLoggerComponent**)((nint)_Ptr + (int)(_Count * 4u));
         return ret;
     }
@@ -1018,7 +1018,7 @@ internal partial class Module1
         if (!iteratorHasContainer((std._Iterator_base_aux*)this0)) {
             _invalid_parameter_noinfo();
         }
-        if ((uint)*(int*)((nint)this0 + 4) >= (uint)*(int*)((nint)zh((std._Iterator_base_aux*)this0) + 16)) {
+        if ((uint)*(int*)((nint)this0 + 4) >= (uint)*(int*)((nint)iteratorContainer((std._Iterator_base_aux*)this0) + 16)) {
             _invalid_parameter_noinfo();
         }
         ret = (clm_win32.Log.clmLoggerComponent**)*(int*)((nint)this0 + 4);
@@ -1030,7 +1030,7 @@ internal partial class Module1
         if (!iteratorHasContainer((std._Iterator_base_aux*)this0)) {
             _invalid_parameter_noinfo();
         }
-        if ((uint)*(int*)((nint)this0 + 4) >= (uint)*(int*)((nint)zh((std._Iterator_base_aux*)this0) + 16))
+        if ((uint)*(int*)((nint)this0 + 4) >= (uint)*(int*)((nint)iteratorContainer((std._Iterator_base_aux*)this0) + 16))
         {
             _invalid_parameter_noinfo();
         }
@@ -1113,7 +1113,7 @@ internal partial class Module1
     {
         std.fw._Node* ret;
 
-        ret = adv(_Count, 0);
+        ret = newListNodes(_Count, 0);
         return ret;
     }
 
@@ -1145,7 +1145,7 @@ internal partial class Module1
 
     internal static unsafe void vectorDestroyRange(std.fj* this0, clm_win32.Log.clmLoggerComponent** _First, clm_win32.Log.clmLoggerComponent** _Last)
     {
-        adz(_First, _Last, (std.fr*)((nint)this0 + 8));
+        destroyLoggers(_First, _Last, (std.fr*)((nint)this0 + 8));
     }
 
     internal static unsafe void deallocateLoggers(std.fr* this0, clm_win32.Log.clmLoggerComponent** _Ptr, uint __unnamed001)
@@ -1157,7 +1157,7 @@ internal partial class Module1
     {
         clm_win32.Log.clmLoggerComponent** ret;
 
-        ret = aee(_Count, 0);
+        ret = newLoggers(_Count, 0);
         return ret;
     }
 
@@ -1205,7 +1205,7 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        if (*(int*)((nint)this0 + 4) == *(int*)((nint)zh((std._Iterator_base_aux*)this0) + 20)) {
+        if (*(int*)((nint)this0 + 4) == *(int*)((nint)iteratorContainer((std._Iterator_base_aux*)this0) + 20)) {
             _invalid_parameter_noinfo();
         }
 
@@ -1225,7 +1225,7 @@ internal partial class Module1
     {
         std._Aux_cont* ret;
 
-        ret = aef(_Count, 0);
+        ret = newAuxConts(_Count, 0);
         return ret;
     }
 
@@ -1296,7 +1296,7 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        if (*(int*)((nint)this0 + 4) == *(int*)((nint)zh((std._Iterator_base_aux*)this0) + 20)) {
+        if (*(int*)((nint)this0 + 4) == *(int*)((nint)iteratorContainer((std._Iterator_base_aux*)this0) + 20)) {
             _invalid_parameter_noinfo();
         }
 
@@ -1343,7 +1343,7 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        if ((uint)(*(int*)((nint)this0 + 4) + _Off * 4) > (uint)*(int*)((nint)zh((std._Iterator_base_aux*)this0) + 16) || (uint)(*(int*)((nint)this0 + 4) + _Off * 4) < (uint)*(int*)((nint)zh((std._Iterator_base_aux*)this0) + 12)) {
+        if ((uint)(*(int*)((nint)this0 + 4) + _Off * 4) > (uint)*(int*)((nint)iteratorContainer((std._Iterator_base_aux*)this0) + 16) || (uint)(*(int*)((nint)this0 + 4) + _Off * 4) < (uint)*(int*)((nint)iteratorContainer((std._Iterator_base_aux*)this0) + 12)) {
             _invalid_parameter_noinfo();
         }
 
@@ -1382,7 +1382,7 @@ internal partial class Module1
     {
         clm_win32.Log.clmLoggerComponent** ret;
 
-        ret = aer(_First, _Last, _Ptr, (std.fr*)((nint)this0 + 8));
+        ret = uninitializedMoveLoggers(_First, _Last, _Ptr, (std.fr*)((nint)this0 + 8));
         return ret;
     }
 
@@ -1464,7 +1464,7 @@ internal partial class Module1
 
     internal static unsafe void fillLoggersN(clm_win32.Log.clmLoggerComponent** _First, uint _Count, clm_win32.Log.clmLoggerComponent** _Val, std.fr* __unnamed003, std._Scalar_ptr_iterator_tag __unnamed004, std._Range_checked_iterator_tag __unnamed005)
     {
-        aex(_First, _Count, _Val);
+        uncheckedFillLoggers(_First, _Count, _Val);
         return;
     }
 
@@ -1513,7 +1513,7 @@ internal partial class Module1
     {
         clm_win32.Log.clmLoggerComponent** ret;
 
-        ret = afd(_First, _Last, _Dest, _Al);
+        ret = uninitializedCopyLoggerRange(_First, _Last, _Dest, _Al);
         return ret;
     }
 
@@ -1796,14 +1796,14 @@ internal partial class Module1
 
     internal static unsafe void destroyIdSet(std.hx* this0)
     {
-        agm((std.ht*)this0);
+        setDestructor((std.ht*)this0);
     }
 
     internal static unsafe sbyte* stringIteratorDeref(std.fx* this0)
     {
         sbyte* ret;
 
-        ret = ahb((std.fa*)this0);
+        ret = stringConstIteratorDeref((std.fa*)this0);
         return ret;
     }
 
@@ -1866,7 +1866,7 @@ internal partial class Module1
         if (!iteratorHasContainer((std._Iterator_base_aux*)this0)) {
             _invalid_parameter_noinfo();
         }
-        if ((uint)*(int*)((nint)this0 + 4) >= (uint)*(int*)((nint)zh((std._Iterator_base_aux*)this0) + 16)) {
+        if ((uint)*(int*)((nint)this0 + 4) >= (uint)*(int*)((nint)iteratorContainer((std._Iterator_base_aux*)this0) + 16)) {
             _invalid_parameter_noinfo();
         }
         ret = (clm.activatable_t*)*(int*)((nint)this0 + 4);
@@ -1878,7 +1878,7 @@ internal partial class Module1
         if (!iteratorHasContainer((std._Iterator_base_aux*)this0)) {
             _invalid_parameter_noinfo();
         }
-        if ((uint)*(int*)((nint)this0 + 4) >= (uint)*(int*)((nint)zh((std._Iterator_base_aux*)this0) + 16)) {
+        if ((uint)*(int*)((nint)this0 + 4) >= (uint)*(int*)((nint)iteratorContainer((std._Iterator_base_aux*)this0) + 16)) {
             _invalid_parameter_noinfo();
         }
         *(int*)((nint)this0 + 4) = *(int*)((nint)this0 + 4) + 368;
@@ -1921,7 +1921,7 @@ internal partial class Module1
 
     internal static unsafe void destroyTreeNodes(std.ig* this0)
     {
-        ahv((std.ip*)this0);
+        treeBaseDestructor((std.ip*)this0);
         return;
     }
 
@@ -1986,7 +1986,7 @@ internal partial class Module1
     {
         clm.activatable_t* ret;
 
-        akm(_Ptr, _Count, _Val, (std.ix*)((nint)this0 + 8));
+        uninitializedFillActivatables(_Ptr, _Count, _Val, (std.ix*)((nint)this0 + 8));
         ret = (clm.activatable_t*)((nint)_Ptr + (int)(_Count * 368u));
         return ret;
     }
@@ -2205,7 +2205,7 @@ internal partial class Module1
 
     internal static unsafe std.fx* stringIteratorAdd(std.fx* this0, int _Off)
     {
-        ajh((std.fa*)this0, _Off);
+        stringConstIteratorAdd((std.fa*)this0, _Off);
 
         std.fx* ret = this0;
         return ret;
@@ -2230,7 +2230,7 @@ internal partial class Module1
 
     internal static unsafe void activatableVectorDestroyRange(std.hw* this0, clm.activatable_t* _First, clm.activatable_t* _Last)
     {
-        akn(_First, _Last, (std.ix*)((nint)this0 + 8));
+        destroyActivatables(_First, _Last, (std.ix*)((nint)this0 + 8));
     }
 
     internal static unsafe sbyte* treeNodeColor(std.ie._Node* _Pnode)
@@ -2267,7 +2267,7 @@ internal partial class Module1
 
     internal static unsafe void setInit(std.ht* this0)
     {
-        *(int*)((nint)this0 + 24) = (int)aiy(this0);
+        *(int*)((nint)this0 + 24) = (int)buyHeadNode(this0);
         *treeNodeIsNil((std.ie._Node*)*(int*)((nint)this0 + 24)) = 1;
         *(int*)treeRoot(this0) = *(int*)((nint)this0 + 24);
         *(int*)treeLeftmost(this0) = *(int*)((nint)this0 + 24);
@@ -2411,7 +2411,7 @@ internal partial class Module1
     {
         clm.activatable_t* ret;
 
-        ret = akt(_Count, 0);
+        ret = newActivatables(_Count, 0);
         return ret;
     }
 
@@ -2436,7 +2436,7 @@ internal partial class Module1
     {
         std.ie._Node* ret;
 
-        ret = akw(_Count, 0);
+        ret = newTreeNodes(_Count, 0);
         return ret;
     }
 
@@ -2541,7 +2541,7 @@ internal partial class Module1
         if (!iteratorHasContainer((std._Iterator_base_aux*)this0)) {
             _invalid_parameter_noinfo();
         }
-        if ((uint)(*(int*)((nint)this0 + 4) + _Off * 368) > (uint)*(int*)((nint)zh((std._Iterator_base_aux*)this0) + 16) || (uint)(*(int*)((nint)this0 + 4) + _Off * 368) < (uint)*(int*)((nint)zh((std._Iterator_base_aux*)this0) + 12)) {
+        if ((uint)(*(int*)((nint)this0 + 4) + _Off * 368) > (uint)*(int*)((nint)iteratorContainer((std._Iterator_base_aux*)this0) + 16) || (uint)(*(int*)((nint)this0 + 4) + _Off * 368) < (uint)*(int*)((nint)iteratorContainer((std._Iterator_base_aux*)this0) + 12)) {
             _invalid_parameter_noinfo();
         }
         *(int*)((nint)this0 + 4) = *(int*)((nint)this0 + 4) + _Off * 368;
@@ -2584,7 +2584,7 @@ internal partial class Module1
     {
         clm.activatable_t* ret;
 
-        ret = amm(_First, _Last, _Ptr, (std.ix*)((nint)this0 + 8));
+        ret = uninitializedMoveActivatables(_First, _Last, _Ptr, (std.ix*)((nint)this0 + 8));
         return ret;
     }
 
@@ -2657,7 +2657,7 @@ internal partial class Module1
 
     internal static unsafe void destroyByteVector(std.jf* this0)
     {
-        alp((std.jh*)this0);
+        byteVectorDestructor((std.jh*)this0);
     }
 
     internal static unsafe std.jg* byteVectorBegin(std.jb* this0, std.jg* _Result)
@@ -2687,7 +2687,7 @@ internal partial class Module1
                 *(int*)((nint)this0 + 20) = *(int*)((nint)this0 + 12) + (int)_Capacity;
             }
             else {
-                alv();
+                vectorTooLong();
             }
             ret = true;
             return ret;
@@ -2735,7 +2735,7 @@ internal partial class Module1
 
     internal static unsafe void byteVectorDestroyRange(std.jb* this0, byte* _First, byte* _Last)
     {
-        amr(_First, _Last, (std.jc*)((nint)this0 + 8));
+        destroyBytes(_First, _Last, (std.jc*)((nint)this0 + 8));
         return;
     }
 
@@ -2749,7 +2749,7 @@ internal partial class Module1
     {
         byte* ret;
 
-        ret = amt(_Count, 0);
+        ret = newBytes(_Count, 0);
         return ret;
     }
 
@@ -2769,7 +2769,7 @@ internal partial class Module1
         if (iteratorHasContainer((std._Iterator_base_aux*)this0) == false) {
             _invalid_parameter_noinfo();
         }
-        if ((uint)*(int*)((nint)this0 + 4) >= (uint)*(int*)((nint)zh((std._Iterator_base_aux*)this0) + 16)) {
+        if ((uint)*(int*)((nint)this0 + 4) >= (uint)*(int*)((nint)iteratorContainer((std._Iterator_base_aux*)this0) + 16)) {
             _invalid_parameter_noinfo();
         }
         ret = (byte*)*(int*)((nint)this0 + 4);
@@ -2900,7 +2900,7 @@ internal partial class Module1
 
     internal static unsafe void allocatorConstructActivatable(std.ix* this0, clm.activatable_t* _Ptr, clm.activatable_t* _Val)
     {
-        ane(_Ptr, _Val);
+        copyConstructActivatable(_Ptr, _Val);
         return;
     }
 
@@ -2933,7 +2933,7 @@ internal partial class Module1
     {
         clm.activatable_t* ret;
 
-        ret = anh(_First, _Last, _Dest, _Al);
+        ret = uninitializedCopyActivatableRange(_First, _Last, _Dest, _Al);
         return ret;
     }
 
@@ -2981,7 +2981,7 @@ internal partial class Module1
 
     internal static unsafe void* activatableDeletingDestructor(clm.activatable_t* this0, uint a2)
     {
-        afk(this0);
+        activatableDestructor(this0);
 
         if ((a2 & 1U) != 0) {
             delete((void*)this0);
@@ -3143,7 +3143,7 @@ internal partial class Module1
             _invalid_parameter_noinfo();
         }
 
-        if (*(int*)((nint)this0 + 4) == *(int*)((nint)zh((std._Iterator_base_aux*)this0) + 24)) {
+        if (*(int*)((nint)this0 + 4) == *(int*)((nint)iteratorContainer((std._Iterator_base_aux*)this0) + 24)) {
             _invalid_parameter_noinfo();
         }
 
