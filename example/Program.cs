@@ -43,7 +43,7 @@ namespace clm_win32.Example
             hr = Module1.getActiveFulfillmentsToFile(url, credential, 5000, null, entitlement, file, message);
             Report("getActiveFulfillmentsToFile(ENT-1, " + path + ")", hr, message, "offline file written: " + File.Exists(path));
 
-            hr = Module1.saveFulfillments(file, Module1.xh, entitlement, Native.Response(Native.Record("FUL-100", State.FULFILLMENT_STATE_ACTIVE, "ACT-1"), Native.Record("FUL-101", State.FULFILLMENT_STATE_ACTIVE, "ACT-2")), message);
+            hr = Module1.saveFulfillments(file, Module1.activeFulfillmentsSection, entitlement, Native.Response(Native.Record("FUL-100", State.FULFILLMENT_STATE_ACTIVE, "ACT-1"), Native.Record("FUL-101", State.FULFILLMENT_STATE_ACTIVE, "ACT-2")), message);
             Report("saved FUL-100, FUL-101 for ENT-1 in " + path, hr, message, "offline file: " + string.Join(" | ", Array.ConvertAll(File.ReadAllLines(path), line => line.Length > 40 ? line.Substring(0, 40) + "..." : line)));
             hr = Module1.getActiveFulfillmentsOffline(file, entitlement, ids, message);
             Report("getActiveFulfillmentsOffline(ENT-1)", hr, message, "fulfillment IDs [" + string.Join(", ", Native.Ids(ids)) + "]");

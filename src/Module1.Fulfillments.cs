@@ -9,8 +9,8 @@ using clm_win32.services.flexnet.LicenseService;
 internal partial class Module1
 {
     // Offline-file sections of the active and of the obsolete fulfillments.
-    internal static unsafe sbyte* xh = (sbyte*)Marshal.StringToHGlobalAnsi("ActiveFulfillments").ToPointer();
-    internal static unsafe sbyte* xi = (sbyte*)Marshal.StringToHGlobalAnsi("ObsoleteFulfillments").ToPointer();
+    internal static unsafe sbyte* activeFulfillmentsSection = (sbyte*)Marshal.StringToHGlobalAnsi("ActiveFulfillments").ToPointer();
+    internal static unsafe sbyte* obsoleteFulfillmentsSection = (sbyte*)Marshal.StringToHGlobalAnsi("ObsoleteFulfillments").ToPointer();
 
     internal static readonly XmlSerializer fulfillmentsSerializer = new XmlSerializer(typeof(getFulfillmentsQueryResponseType));
 
@@ -63,7 +63,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe int afv(sbyte* urlFNOServices, sbyte* serviceCredential, int requestTimeout, sbyte* proxy, sbyte* entitlementID, clm_win32.Entitlement.fulfillmentstate_t state, std.hw* filter, std.hx* fulfillmentIDs, std.p* errorMessage)
+    internal static unsafe int getFulfillments(sbyte* urlFNOServices, sbyte* serviceCredential, int requestTimeout, sbyte* proxy, sbyte* entitlementID, clm_win32.Entitlement.fulfillmentstate_t state, std.hw* filter, std.hx* fulfillmentIDs, std.p* errorMessage)
     {
         getFulfillmentsQueryResponseType rsp;
         std.ht* activationsIdFilter;
@@ -103,7 +103,7 @@ internal partial class Module1
         return ret;
     }
 
-    internal static unsafe int afx(sbyte* urlFNOServices, sbyte* serviceCredential, int requestTimeout, sbyte* proxy, sbyte* entitlementID, clm_win32.Entitlement.fulfillmentstate_t state, clm_win32.OfflineFile* offlineFile, sbyte* section, std.p* errorMessage)
+    internal static unsafe int getFulfillmentsToFile(sbyte* urlFNOServices, sbyte* serviceCredential, int requestTimeout, sbyte* proxy, sbyte* entitlementID, clm_win32.Entitlement.fulfillmentstate_t state, clm_win32.OfflineFile* offlineFile, sbyte* section, std.p* errorMessage)
     {
         getFulfillmentsQueryResponseType rsp;
         int ret;
@@ -137,7 +137,7 @@ internal partial class Module1
         return ret;
     }
 
-    internal static unsafe int afw(clm_win32.OfflineFile* offlineFile, sbyte* section, sbyte* entitlementID, [MarshalAs(UnmanagedType.U1)] bool clearIds, std.hx* fulfillmentIDs, std.p* errorMessage)
+    internal static unsafe int getFulfillmentsOffline(clm_win32.OfflineFile* offlineFile, sbyte* section, sbyte* entitlementID, [MarshalAs(UnmanagedType.U1)] bool clearIds, std.hx* fulfillmentIDs, std.p* errorMessage)
     {
         std.jb* data;
         getFulfillmentsQueryResponseType rsp;
@@ -176,7 +176,7 @@ internal partial class Module1
         return ret;
     }
 
-    internal static unsafe int afj(fulfillmentDataType[] responseData, [MarshalAs(UnmanagedType.U1)] bool excludeObsolete, std.hx* activationsIdFilter, std.hx* fulfillmentIDs)
+    internal static unsafe int insertFulfillmentIds(fulfillmentDataType[] responseData, [MarshalAs(UnmanagedType.U1)] bool excludeObsolete, std.hx* activationsIdFilter, std.hx* fulfillmentIDs)
     {
         std.p* id;
         long bound;

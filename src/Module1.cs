@@ -1715,7 +1715,7 @@ internal partial class Module1
         // FNO db response is only available in the "responseData" container
         if (rsp.responseData != null && rsp.responseData.Length > 0)
         {
-            ret = afj(rsp.responseData, excludeObsolete, activationsIdFilter, fulfillmentIDs);
+            ret = insertFulfillmentIds(rsp.responseData, excludeObsolete, activationsIdFilter, fulfillmentIDs);
         }
         else
         {
@@ -1754,43 +1754,43 @@ internal partial class Module1
 
     internal static unsafe int getActiveFulfillments(sbyte* urlFNOServices, sbyte* serviceCredential, int requestTimeout, sbyte* proxy, sbyte* entitlementID, std.hx* fulfillmentIDs, std.p* errorMessage)
     {
-        int ret = afv(urlFNOServices, serviceCredential, requestTimeout, proxy, entitlementID, clm_win32.Entitlement.fulfillmentstate_t.FULFILLMENT_STATE_ACTIVE, null, fulfillmentIDs, errorMessage);
+        int ret = getFulfillments(urlFNOServices, serviceCredential, requestTimeout, proxy, entitlementID, clm_win32.Entitlement.fulfillmentstate_t.FULFILLMENT_STATE_ACTIVE, null, fulfillmentIDs, errorMessage);
         return ret;
     }
 
     internal static unsafe int getActiveFulfillmentsOffline(clm_win32.OfflineFile* offlineFile, sbyte* entitlementID, std.hx* fulfillmentIDs, std.p* errorMessage)
     {
-        int ret = afw(offlineFile, xh, entitlementID, true, fulfillmentIDs, errorMessage);
+        int ret = getFulfillmentsOffline(offlineFile, activeFulfillmentsSection, entitlementID, true, fulfillmentIDs, errorMessage);
         return ret;
     }
 
     internal static unsafe int getActiveFulfillmentsToFile(sbyte* urlFNOServices, sbyte* serviceCredential, int requestTimeout, sbyte* proxy, sbyte* entitlementID, clm_win32.OfflineFile* offlineFile, std.p* errorMessage)
     {
-        int ret = afx(urlFNOServices, serviceCredential, requestTimeout, proxy, entitlementID, clm_win32.Entitlement.fulfillmentstate_t.FULFILLMENT_STATE_ACTIVE, offlineFile, xh, errorMessage);
+        int ret = getFulfillmentsToFile(urlFNOServices, serviceCredential, requestTimeout, proxy, entitlementID, clm_win32.Entitlement.fulfillmentstate_t.FULFILLMENT_STATE_ACTIVE, offlineFile, activeFulfillmentsSection, errorMessage);
         return ret;
     }
 
     internal static unsafe int getObsoleteFulfillments(sbyte* urlFNOServices, sbyte* serviceCredential, int requestTimeout, sbyte* proxy, sbyte* entitlementID, std.hx* fulfillmentIDs, std.p* errorMessage)
     {
-        int ret = afv(urlFNOServices, serviceCredential, requestTimeout, proxy, entitlementID, clm_win32.Entitlement.fulfillmentstate_t.FULFILLMENT_STATE_OBSOLETE, null, fulfillmentIDs, errorMessage);
+        int ret = getFulfillments(urlFNOServices, serviceCredential, requestTimeout, proxy, entitlementID, clm_win32.Entitlement.fulfillmentstate_t.FULFILLMENT_STATE_OBSOLETE, null, fulfillmentIDs, errorMessage);
         return ret;
     }
 
     internal static unsafe int getUnfulfilledFulfillments(sbyte* urlFNOServices, sbyte* serviceCredential, int requestTimeout, sbyte* proxy, sbyte* entitlementID, std.hw* filter, std.hx* fulfillmentIDs, std.p* errorMessage)
     {
-        int ret = afv(urlFNOServices, serviceCredential, requestTimeout, proxy, entitlementID, clm_win32.Entitlement.fulfillmentstate_t.FULFILLMENT_STATE_UNFULFILLED, filter, fulfillmentIDs, errorMessage);
+        int ret = getFulfillments(urlFNOServices, serviceCredential, requestTimeout, proxy, entitlementID, clm_win32.Entitlement.fulfillmentstate_t.FULFILLMENT_STATE_UNFULFILLED, filter, fulfillmentIDs, errorMessage);
         return ret;
     }
 
     internal static unsafe int getObsoleteFulfillmentsOffline(clm_win32.OfflineFile* offlineFile, sbyte* entitlementID, std.hx* fulfillmentIDs, std.p* errorMessage)
     {
-        int ret = afw(offlineFile, xi, entitlementID, true, fulfillmentIDs, errorMessage);
+        int ret = getFulfillmentsOffline(offlineFile, obsoleteFulfillmentsSection, entitlementID, true, fulfillmentIDs, errorMessage);
         return ret;
     }
 
     internal static unsafe int getObsoleteFulfillmentsToFile(sbyte* urlFNOServices, sbyte* serviceCredential, int requestTimeout, sbyte* proxy, sbyte* entitlementID, clm_win32.OfflineFile* offlineFile, std.p* errorMessage)
     {
-        int ret = afx(urlFNOServices, serviceCredential, requestTimeout, proxy, entitlementID, clm_win32.Entitlement.fulfillmentstate_t.FULFILLMENT_STATE_OBSOLETE, offlineFile, xi, errorMessage);
+        int ret = getFulfillmentsToFile(urlFNOServices, serviceCredential, requestTimeout, proxy, entitlementID, clm_win32.Entitlement.fulfillmentstate_t.FULFILLMENT_STATE_OBSOLETE, offlineFile, obsoleteFulfillmentsSection, errorMessage);
         return ret;
     }
 

@@ -84,9 +84,9 @@ namespace clm_win32.Tests
             std.hx* active = Native.NewSet();
             std.hx* obsolete = Native.NewSet();
 
-            Assert.Equal(0, Module1.saveFulfillments(file, Module1.xh, Native.Chars("ENT-1"), Native.Response(Native.Record("F1", State.FULFILLMENT_STATE_ACTIVE, "A1"), Native.Record("F2", State.FULFILLMENT_STATE_ACTIVE, "A2")), message));
-            Assert.Equal(0, Module1.saveFulfillments(file, Module1.xi, Native.Chars("ENT-1"), Native.Response(Native.Record("F9", State.FULFILLMENT_STATE_OBSOLETE, "A9")), message));
-            Assert.Equal(0, Module1.saveFulfillments(file, Module1.xh, Native.Chars("ENT-2"), Native.Response(Native.Record("F5", State.FULFILLMENT_STATE_ACTIVE, "A5")), message));
+            Assert.Equal(0, Module1.saveFulfillments(file, Module1.activeFulfillmentsSection, Native.Chars("ENT-1"), Native.Response(Native.Record("F1", State.FULFILLMENT_STATE_ACTIVE, "A1"), Native.Record("F2", State.FULFILLMENT_STATE_ACTIVE, "A2")), message));
+            Assert.Equal(0, Module1.saveFulfillments(file, Module1.obsoleteFulfillmentsSection, Native.Chars("ENT-1"), Native.Response(Native.Record("F9", State.FULFILLMENT_STATE_OBSOLETE, "A9")), message));
+            Assert.Equal(0, Module1.saveFulfillments(file, Module1.activeFulfillmentsSection, Native.Chars("ENT-2"), Native.Response(Native.Record("F5", State.FULFILLMENT_STATE_ACTIVE, "A5")), message));
 
             Assert.Equal(0, Module1.getActiveFulfillmentsOffline(file, Native.Chars("ENT-1"), active, message));
             Assert.Equal(new[] { "F1", "F2" }, Native.Ids(active));
@@ -105,7 +105,7 @@ namespace clm_win32.Tests
 
             Assert.True(Module1.getActiveFulfillmentsOffline(file, Native.Chars("ENT-1"), ids, message) < 0);
             Assert.Contains(path, Native.Text(message));
-            Assert.Equal(0, Module1.saveFulfillments(file, Module1.xh, Native.Chars("ENT-2"), Native.Response(Native.Record("F5", State.FULFILLMENT_STATE_ACTIVE, "A5")), message));
+            Assert.Equal(0, Module1.saveFulfillments(file, Module1.activeFulfillmentsSection, Native.Chars("ENT-2"), Native.Response(Native.Record("F5", State.FULFILLMENT_STATE_ACTIVE, "A5")), message));
             Assert.True(Module1.getActiveFulfillmentsOffline(file, Native.Chars("ENT-1"), ids, message) < 0);
             Assert.Contains("ENT-1", Native.Text(message));
             Assert.True(Module1.getObsoleteFulfillmentsOffline(file, Native.Chars("ENT-2"), ids, message) < 0);
