@@ -5,16 +5,16 @@ using System.Runtime.InteropServices;
 // The C++/CLI module start-up: the module constructor, the start-up steps and the exit lists.
 internal partial class Module1
 {
-    internal static int wi;
-    internal static bool wf;
-    internal static bool wg;
-    internal static bool wh;
-    internal static bool wq;
-    internal static bool tu;
-    internal static unsafe std._Fac_node* wv;
-    internal static uint ww;
-    internal static unsafe void* wx;
-    internal static unsafe void* wy;
+    internal static int appDomainCount;
+    internal static bool exitListInitialized;
+    internal static bool perProcessInitialized;
+    internal static bool nativeInitializationDone;
+    internal static bool nativeInitializedByModule;
+    internal static bool unsafeHeaderParsingEnabled;
+    internal static unsafe std._Fac_node* facetList;
+    internal static uint __exit_list_size;
+    internal static unsafe void* __onexitbegin_m;
+    internal static unsafe void* __onexitend_m;
     internal static uint __native_dllmain_reason = uint.MaxValue;
     internal static uint __native_vcclrit_reason = uint.MaxValue;
     internal static __enative_startup_state __native_startup_state;
@@ -43,7 +43,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void apf(b.LanguageSupport* this0)
+    internal static unsafe void initializeModule(b.LanguageSupport* this0)
     {
         isDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
         if (isDefaultDomain)
@@ -53,10 +53,10 @@ internal partial class Module1
 
         handleSetTarget((kp*)this0, "The C++ module failed to load during process initialization.\n");
         initializedPerProcess = b.Progress.State.Started;
-        if (!wf)
+        if (!exitListInitialized)
         {
             _initatexit_m();
-            wf = true;
+            exitListInitialized = true;
         }
         initializedPerProcess = b.Progress.State.Finished;
 
@@ -71,36 +71,36 @@ internal partial class Module1
 
     // Whether the per-process start-up is due: its exit list is not made yet.
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool aon()
+    internal static unsafe bool needsPerProcessInitialization()
     {
-        return wx == null;
+        return __onexitbegin_m == null;
     }
 
     // Whether the native start-up is due.
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool aoo()
+    internal static bool needsNativeInitialization()
     {
         return __native_startup_state != __enative_startup_state.__initialized;
     }
 
     // Start-up in the default domain; the module has no native initializers of its own to run.
-    internal static void aor()
+    internal static void initializeDefaultDomain()
     {
         if (needsInitialization() && __native_startup_state == __enative_startup_state.__uninitialized)
         {
             __native_startup_state = __enative_startup_state.__initialized;
-            wq = true;
+            nativeInitializedByModule = true;
         }
-        wh = true;
-        wg = true;
+        nativeInitializationDone = true;
+        perProcessInitialized = true;
     }
 
-    internal static unsafe void api()
+    internal static unsafe void uninitializeProcess()
     {
         if (isPerProcessInitialized())
         {
             uninitializeDefaultDomain(null);
-            wg = false;
+            perProcessInitialized = false;
         }
     }
 
@@ -173,16 +173,16 @@ internal partial class Module1
 
     internal static unsafe void _exit_callback()
     {
-        if (ww != 0)
+        if (__exit_list_size != 0)
         {
-            runExitList(wx, wy);
-            wx = null;
-            wy = null;
-            ww = 0;
+            runExitList(__onexitbegin_m, __onexitend_m);
+            __onexitbegin_m = null;
+            __onexitend_m = null;
+            __exit_list_size = 0;
         }
     }
 
-    internal static unsafe void apu(std._Fac_node* this0)
+    internal static unsafe void facNodeDestructor(std._Fac_node* this0)
     {
         std.locale.facet* facet;
 
@@ -193,18 +193,18 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void aqa(object value)
+    internal static unsafe void allocLockHandle(object value)
     {
         lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
     }
 
-    internal static object aqb()
+    internal static object getLockObject()
     {
         ValueType handle = getLockHandle();
         return handle == null ? null : ((GCHandle)handle).Target;
     }
 
-    internal static unsafe void aqc()
+    internal static unsafe void freeLockHandle()
     {
         ValueType handle = getLockHandle();
         if (handle != null)
@@ -215,7 +215,7 @@ internal partial class Module1
     }
 
     // Writes a line to the event-log warning guard's stream, and an empty one after it when asked.
-    internal static unsafe void zr(int target, sbyte* msg, [MarshalAs(UnmanagedType.U1)] bool extraEndl)
+    internal static unsafe void writeStreamLine(int target, sbyte* msg, [MarshalAs(UnmanagedType.U1)] bool extraEndl)
     {
         std.an* buffer;
 

@@ -771,7 +771,7 @@ internal partial class Module1
 
     internal static unsafe void guardWrite(clm_win32.Log.EventViewerLogWarningGuard.guard* this0, sbyte* msg, [MarshalAs(UnmanagedType.U1)] bool extraEndl)
     {
-        zr(*(int*)this0, msg, extraEndl);
+        writeStreamLine(*(int*)this0, msg, extraEndl);
     }
 
     internal static unsafe uint listSize(std.fb* this0)
@@ -1646,7 +1646,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool enableUnsafeHeaderParsing()
     {
-        if (!tu)
+        if (!unsafeHeaderParsingEnabled)
         {
             Assembly assembly = Assembly.GetAssembly(typeof(System.Net.Configuration.SettingsSection));
             if (assembly != null)
@@ -1661,13 +1661,13 @@ internal partial class Module1
                         if (field != null)
                         {
                             field.SetValue(obj, true);
-                            tu = true;
+                            unsafeHeaderParsingEnabled = true;
                         }
                     }
                 }
             }
         }
-        return tu;
+        return unsafeHeaderParsingEnabled;
     }
 
     internal static unsafe System.Net.WebProxy createWebProxy(sbyte* _proxy)
@@ -3230,7 +3230,7 @@ internal partial class Module1
     {
         bool ret;
 
-        if (aon() && !wf || aoo() && !wh && __native_startup_state == __enative_startup_state.__uninitialized)
+        if (needsPerProcessInitialization() && !exitListInitialized || needsNativeInitialization() && !nativeInitializationDone && __native_startup_state == __enative_startup_state.__uninitialized)
         {
             ret = true;
         }
@@ -3244,7 +3244,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool isPerProcessInitialized()
     {
-        return wg;
+        return perProcessInitialized;
     }
 
     internal static void resetInitialized()
@@ -3285,7 +3285,7 @@ internal partial class Module1
     internal static unsafe void initializeDefaultAppDomain(b.LanguageSupport* this0)
     {
         handleSetTarget((kp*)this0, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        aor();
+        initializeDefaultDomain();
     }
 
     [DebuggerStepThrough]
@@ -3303,14 +3303,14 @@ internal partial class Module1
     internal static unsafe int uninitializeDefaultDomain(void* cookie)
     {
         _exit_callback();
-        wf = false;
-        if (wq)
+        exitListInitialized = false;
+        if (nativeInitializedByModule)
         {
             _cexit();
             __native_startup_state = __enative_startup_state.__uninitialized;
-            wq = false;
+            nativeInitializedByModule = false;
         }
-        wh = false;
+        nativeInitializationDone = false;
         return 0;
     }
 
@@ -3320,11 +3320,11 @@ internal partial class Module1
     {
         if (initialized != 0 && Interlocked.Exchange(ref uninitialized, 1) == 0)
         {
-            bool flag = Interlocked.Decrement(ref wi) == 0;
+            bool flag = Interlocked.Decrement(ref appDomainCount) == 0;
             _app_exit_callback();
             if (flag)
             {
-                api();
+                uninitializeProcess();
             }
         }
     }
@@ -3335,11 +3335,11 @@ internal partial class Module1
     {
         try 
         {
-            bool last = Interlocked.Decrement(ref wi) == 0;
+            bool last = Interlocked.Decrement(ref appDomainCount) == 0;
             uninitializeAppDomain();
             if (last)
             {
-                api();
+                uninitializeProcess();
             }
         }
         catch (Exception ex)
@@ -3367,10 +3367,10 @@ internal partial class Module1
             }
             finally
             {
-                Interlocked.Increment(ref wi);
+                Interlocked.Increment(ref appDomainCount);
                 incremented = true;
             }
-            apf(this0);
+            initializeModule(this0);
         }
         catch (Exception ex)
         {
@@ -3471,10 +3471,10 @@ internal partial class Module1
                 lockitEnter(lockId);
                 locked = true;
             }
-            while (wv != null)
+            while (facetList != null)
             {
-                node = wv;
-                wv = (std._Fac_node*)*(int*)wv;
+                node = facetList;
+                facetList = (std._Fac_node*)*(int*)facetList;
                 facNodeDeletingDestructor(node, 1U);
             }
         }
@@ -3490,7 +3490,7 @@ internal partial class Module1
 
     internal static unsafe void* facNodeDeletingDestructor(std._Fac_node* _Ptr, uint a2)
     {
-        apu(_Ptr);
+        facNodeDestructor(_Ptr);
 
         if ((a2 & 1U) != 0)
         {
@@ -3502,7 +3502,7 @@ internal partial class Module1
 
     internal static unsafe void facetRegister(std.locale.facet* _Left)
     {
-        if (wv == null)
+        if (facetList == null)
         {
             _AtModuleExit_m(&_Fac_tidy_m);
         }
@@ -3514,7 +3514,7 @@ internal partial class Module1
         {
             if (num != null)
             {
-                *(int*)num = (int)wv;
+                *(int*)num = (int)facetList;
                 *(int*)((nint)num + 4) = (int)_Left;
                 result = num;
                 res = true;
@@ -3533,7 +3533,7 @@ internal partial class Module1
                 delete((void*)num);
             }
         }
-        wv = result;
+        facetList = result;
         return;
     }
 
@@ -3558,7 +3558,7 @@ internal partial class Module1
     internal static unsafe void setLockHandle(object value)
     {
         lockHandle = null;
-        aqa(value);
+        allocLockHandle(value);
         return;
     }
 
@@ -3568,7 +3568,7 @@ internal partial class Module1
     {
         bool ret;
 
-        if (aqb() == null)
+        if (getLockObject() == null)
         {
             ret = false;
         }
@@ -3586,7 +3586,7 @@ internal partial class Module1
         {
             var value = new object();
             lockHandle = null;
-            aqa(value);
+            allocLockHandle(value);
             lockRefCount = 0;
         }
         lockRefCount = lockRefCount + 1;
@@ -3598,20 +3598,20 @@ internal partial class Module1
         lockRefCount = lockRefCount - 1;
         if (lockRefCount == 0)
         {
-            aqc();
+            freeLockHandle();
         }
     }
 
     [DebuggerStepThrough]
     internal static void lockEnter()
     {
-        Monitor.Enter(aqb());
+        Monitor.Enter(getLockObject());
     }
 
     [DebuggerStepThrough]
     internal static void lockExit()
     {
-        Monitor.Exit(aqb());
+        Monitor.Exit(getLockObject());
     }
 
     [DebuggerStepThrough]
@@ -3621,7 +3621,7 @@ internal partial class Module1
         var obj = false;
         if (lockExists())
         {
-            Monitor.Enter(aqb());
+            Monitor.Enter(getLockObject());
             obj = true;
         }
         return obj;
@@ -3634,7 +3634,7 @@ internal partial class Module1
         var obj = false;
         if (lockExists())
         {
-            Monitor.Exit(aqb());
+            Monitor.Exit(getLockObject());
             obj = true;
         }
         return obj;
@@ -3654,7 +3654,7 @@ internal partial class Module1
         lockRefCount = lockRefCount - 1;
         if (lockRefCount == 0)
         {
-            aqc();
+            freeLockHandle();
         }
     }
 
@@ -3666,9 +3666,9 @@ internal partial class Module1
         if (ensureLock() == dwResult)
         {
             IntPtr ptr = Marshal.AllocHGlobal(128);
-            wx = (delegate*<void>*)_encode_pointer(ptr.ToPointer());
-            wy = wx;
-            ww = 32u;
+            __onexitbegin_m = (delegate*<void>*)_encode_pointer(ptr.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size = 32u;
             result = 1;
         }
         return result;

@@ -13,7 +13,7 @@ namespace clm_win32.Tests
         public void ModuleStartsWhenItLoads()
         {
             Assert.Equal(1, Module1.initialized);
-            Assert.Equal(1, Module1.wi);
+            Assert.Equal(1, Module1.appDomainCount);
             Assert.Equal(b.Progress.State.Finished, Module1.initializedPerProcess);
             Assert.Equal(b.Progress.State.Finished, Module1.initializedPerAppDomain);
             Assert.True(Module1.isDefaultDomain);
