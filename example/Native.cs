@@ -87,7 +87,7 @@ namespace clm_win32.Example
         {
             clm_win32.OfflineFile* file = (clm_win32.OfflineFile*)Module1.@new(260u);
 
-            Module1.copyPath((a.gh*)file, Chars(path));
+            Module1.copyPath((PathBuffer*)file, Chars(path));
             return file;
         }
 

@@ -30,7 +30,7 @@ internal partial class Module1
     [ModuleInitializer]
     internal static unsafe void moduleConstructor()
     {
-        b.LanguageSupport languageSupport;
+        CrtImplementationDetails.LanguageSupport languageSupport;
 
         languageSupportConstruct(&languageSupport);
         try
@@ -43,7 +43,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void initializeModule(b.LanguageSupport* this0)
+    internal static unsafe void initializeModule(CrtImplementationDetails.LanguageSupport* this0)
     {
         isDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
         if (isDefaultDomain)
@@ -51,19 +51,19 @@ internal partial class Module1
             initializeDefaultAppDomain(this0);
         }
 
-        handleSetTarget((kp*)this0, "The C++ module failed to load during process initialization.\n");
-        initializedPerProcess = b.Progress.State.Started;
+        handleSetTarget((gcroot*)this0, "The C++ module failed to load during process initialization.\n");
+        initializedPerProcess = CrtImplementationDetails.Progress.State.Started;
         if (!exitListInitialized)
         {
             _initatexit_m();
             exitListInitialized = true;
         }
-        initializedPerProcess = b.Progress.State.Finished;
+        initializedPerProcess = CrtImplementationDetails.Progress.State.Finished;
 
-        handleSetTarget((kp*)this0, "The C++ module failed to load during appdomain initialization.\n");
-        initializedPerAppDomain = b.Progress.State.Started;
+        handleSetTarget((gcroot*)this0, "The C++ module failed to load during appdomain initialization.\n");
+        initializedPerAppDomain = CrtImplementationDetails.Progress.State.Started;
         _initatexit_app_domain();
-        initializedPerAppDomain = b.Progress.State.Finished;
+        initializedPerAppDomain = CrtImplementationDetails.Progress.State.Finished;
 
         initializeUninitializer(this0);
         initialized = 1;

@@ -13,22 +13,22 @@ internal partial class Module1
     internal static int uninitialized;
 
     [FixedAddressValueType]
-    internal static b.Progress.State initializedVtables;
+    internal static CrtImplementationDetails.Progress.State initializedVtables;
 
     [FixedAddressValueType]
     internal static bool isDefaultDomain;
 
     [FixedAddressValueType]
-    internal static b.Progress.State initializedNative;
+    internal static CrtImplementationDetails.Progress.State initializedNative;
 
     [FixedAddressValueType]
     internal static int initialized;
 
     [FixedAddressValueType]
-    internal static b.Progress.State initializedPerProcess;
+    internal static CrtImplementationDetails.Progress.State initializedPerProcess;
 
     [FixedAddressValueType]
-    internal static b.Progress.State initializedPerAppDomain;
+    internal static CrtImplementationDetails.Progress.State initializedPerAppDomain;
 
     [FixedAddressValueType]
     internal static uint __exit_list_size_app_domain;
@@ -506,12 +506,12 @@ internal partial class Module1
 
     public static void throwModuleLoadException(string p0, Exception p1)
     {
-        throw new b.ModuleLoadException(p0, p1);
+        throw new CrtImplementationDetails.ModuleLoadException(p0, p1);
     }
 
     public static void throwModuleLoadException(string p0)
     {
-        throw new b.ModuleLoadException(p0);
+        throw new CrtImplementationDetails.ModuleLoadException(p0);
     }
 
     [DllImport("clmstub", CallingConvention=CallingConvention.Cdecl, EntryPoint="raiseModuleLoadFailure", SetLastError=true), MethodImpl(MethodImplOptions.Unmanaged)]
@@ -520,7 +520,7 @@ internal partial class Module1
 
     public static void throwNestedModuleLoadException(Exception p0, Exception p1)
     {
-        throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", p0, p1);
+        throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", p0, p1);
     }
 
     public static void registerModuleUninitializer(EventHandler p0)
@@ -3041,7 +3041,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe int copyPath(a.gh* _Dest, sbyte* _Source)
+    internal static unsafe int copyPath(PathBuffer* _Dest, sbyte* _Source)
     {
         int ret;
 
@@ -3049,7 +3049,7 @@ internal partial class Module1
         return ret;
     }
 
-    internal static unsafe int appendPath(a.gh* _Dest, sbyte* _Source)
+    internal static unsafe int appendPath(PathBuffer* _Dest, sbyte* _Source)
     {
         int ret;
 
@@ -3264,34 +3264,34 @@ internal partial class Module1
 
     internal static void resetInitializedPerProcess()
     {
-        initializedPerProcess = b.Progress.State.NotStarted;
+        initializedPerProcess = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     internal static void resetInitializedNative()
     {
-        initializedNative = b.Progress.State.NotStarted;
+        initializedNative = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     internal static void resetInitializedPerAppDomain()
     {
-        initializedPerAppDomain = b.Progress.State.NotStarted;
+        initializedPerAppDomain = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     internal static void resetInitializedVtables()
     {
-        initializedVtables = b.Progress.State.NotStarted;
+        initializedVtables = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
-    internal static unsafe void initializeDefaultAppDomain(b.LanguageSupport* this0)
+    internal static unsafe void initializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* this0)
     {
-        handleSetTarget((kp*)this0, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        handleSetTarget((gcroot*)this0, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         initializeDefaultDomain();
     }
 
     [DebuggerStepThrough]
-    internal static unsafe void initializeUninitializer(b.LanguageSupport* this0)
+    internal static unsafe void initializeUninitializer(CrtImplementationDetails.LanguageSupport* this0)
     {
-        handleSetTarget((kp*)this0, "The C++ module failed to load during registration for the unload events.\n");
+        handleSetTarget((gcroot*)this0, "The C++ module failed to load during registration for the unload events.\n");
         registerModuleUninitializer(new EventHandler(domainUnload));
     }
 
@@ -3331,7 +3331,7 @@ internal partial class Module1
 
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [DebuggerStepThrough]
-    internal static unsafe void cleanup(b.LanguageSupport* this0, Exception innerException)
+    internal static unsafe void cleanup(CrtImplementationDetails.LanguageSupport* this0, Exception innerException)
     {
         try 
         {
@@ -3354,13 +3354,13 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal static unsafe void initialize(b.LanguageSupport* this0)
+    internal static unsafe void initialize(CrtImplementationDetails.LanguageSupport* this0)
     {
         bool incremented = false;
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
-            handleSetTarget((kp*)this0, "The C++ module failed to load.\n");
+            handleSetTarget((gcroot*)this0, "The C++ module failed to load.\n");
             RuntimeHelpers.PrepareConstrainedRegions();
             try
             {
@@ -3378,7 +3378,7 @@ internal partial class Module1
             {
                 cleanup(this0, ex);
             }
-            throwModuleLoadException(handleGetTarget((kp*)this0), ex);
+            throwModuleLoadException(handleGetTarget((gcroot*)this0), ex);
         }
         catch
         {
@@ -3386,23 +3386,23 @@ internal partial class Module1
             {
                 cleanup(this0, null);
             }
-            throwModuleLoadException(handleGetTarget((kp*)this0), (Exception)null);
+            throwModuleLoadException(handleGetTarget((gcroot*)this0), (Exception)null);
         }
     }
 
-    internal static unsafe b.LanguageSupport* languageSupportConstruct(b.LanguageSupport* this0)
+    internal static unsafe CrtImplementationDetails.LanguageSupport* languageSupportConstruct(CrtImplementationDetails.LanguageSupport* this0)
     {
-        handleConstruct((kp*)this0);
+        handleConstruct((gcroot*)this0);
         return this0;
     }
 
-    internal static unsafe void languageSupportDestruct(b.LanguageSupport* this0)
+    internal static unsafe void languageSupportDestruct(CrtImplementationDetails.LanguageSupport* this0)
     {
-        handleDestruct((kp*)this0);
+        handleDestruct((gcroot*)this0);
     }
 
     [DebuggerStepThrough]
-    internal static unsafe kp* handleConstruct(kp* _Left)
+    internal static unsafe gcroot* handleConstruct(gcroot* _Left)
     {
         IntPtr ptr = (IntPtr)GCHandle.Alloc(null);
         *(int*)_Left = (int)ptr.ToPointer();
@@ -3410,7 +3410,7 @@ internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal static unsafe void handleDestruct(kp* this0)
+    internal static unsafe void handleDestruct(gcroot* this0)
     {
         var intPtr = new IntPtr(*(int*)this0);
         var gcHandle = (GCHandle)intPtr;
@@ -3420,7 +3420,7 @@ internal partial class Module1
     }
 
     [DebuggerStepThrough]
-    internal static unsafe kp* handleSetTarget(kp* _Left, string _Right)
+    internal static unsafe gcroot* handleSetTarget(gcroot* _Left, string _Right)
     {
         var intPtr = new IntPtr(*(int*)_Left);
         var gcHandle = (GCHandle)intPtr;
@@ -3428,7 +3428,7 @@ internal partial class Module1
         return _Left;
     }
 
-    internal static unsafe string handleGetTarget(kp* this0)
+    internal static unsafe string handleGetTarget(gcroot* this0)
     {
         var intPtr = new IntPtr(*(int*)this0);
         var gcHandle = (GCHandle)intPtr;
@@ -3691,7 +3691,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static ModuleHandle getModuleHandle()
     {
-        return typeof(b.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     [DebuggerStepThrough]

@@ -69,7 +69,7 @@ namespace clm_win32
     [StructLayout(LayoutKind.Sequential, Size = 260)]
     internal struct OfflineFile
     {
-        internal a.gh path;
+        internal PathBuffer path;
     }
 
     internal struct LicenseServerTools { }
@@ -93,12 +93,7 @@ namespace clm_win32
     }
 }
 
-namespace a
-{
-    [StructLayout(LayoutKind.Sequential, Size = 260)] internal struct gh { }             // char[MAX_PATH]
-}
-
-namespace b
+namespace CrtImplementationDetails
 {
     internal class Progress
     {
@@ -108,7 +103,7 @@ namespace b
     [StructLayout(LayoutKind.Sequential, Size = 4)]
     internal struct LanguageSupport
     {
-        internal kp handle;
+        internal gcroot handle;
     }
 
     internal class ThisModule { }
@@ -136,7 +131,9 @@ namespace System.Runtime.CompilerServices
     internal sealed class ModuleInitializerAttribute : Attribute { }
 }
 
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct kp { }                  // gcroot<String^>: a GCHandle
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct gcroot { }              // gcroot<String^>: a GCHandle
+
+[StructLayout(LayoutKind.Sequential, Size = 260)] internal struct PathBuffer { }         // char[MAX_PATH]
 
 internal enum __enative_startup_state { __uninitialized, __initializing, __initialized }
 

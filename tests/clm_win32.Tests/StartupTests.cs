@@ -14,8 +14,8 @@ namespace clm_win32.Tests
         {
             Assert.Equal(1, Module1.initialized);
             Assert.Equal(1, Module1.appDomainCount);
-            Assert.Equal(b.Progress.State.Finished, Module1.initializedPerProcess);
-            Assert.Equal(b.Progress.State.Finished, Module1.initializedPerAppDomain);
+            Assert.Equal(CrtImplementationDetails.Progress.State.Finished, Module1.initializedPerProcess);
+            Assert.Equal(CrtImplementationDetails.Progress.State.Finished, Module1.initializedPerAppDomain);
             Assert.True(Module1.isDefaultDomain);
             Assert.NotEqual(0u, Module1.__exit_list_size_app_domain);
         }
