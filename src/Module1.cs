@@ -1674,7 +1674,7 @@ internal partial class Module1
     {
         string str = null;
         string[] array = null;
-        System.Uri address2 = null;
+        System.Uri address = null;
         System.Net.WebProxy proxy = null;
         System.Net.CredentialCache cache = null;
         System.Net.NetworkCredential credential = null;
@@ -1685,14 +1685,14 @@ internal partial class Module1
             array = str.Split(new char[] { ';' });
             if (array.Length >= 2)
             {
-                address2 = new System.Uri(string.Format("http://{0}:{1}", array[0], array[1]));
-                proxy = new System.Net.WebProxy(address2, true);
+                address = new System.Uri(string.Format("http://{0}:{1}", array[0], array[1]));
+                proxy = new System.Net.WebProxy(address, true);
                 if (array.Length >= 3)
                 {
                     cache = new System.Net.CredentialCache();
                     credential = new System.Net.NetworkCredential(array[2], (array.Length >= 4) ? array[3] : "");
-                    cache.Add(address2, "Basic", credential);
-                    cache.Add(address2, "Digest", credential);
+                    cache.Add(address, "Basic", credential);
+                    cache.Add(address, "Digest", credential);
                     proxy.UseDefaultCredentials = false;
                     proxy.Credentials = cache;
                 }
@@ -3320,9 +3320,9 @@ internal partial class Module1
     {
         if (initialized != 0 && Interlocked.Exchange(ref uninitialized, 1) == 0)
         {
-            bool flag = Interlocked.Decrement(ref appDomainCount) == 0;
+            bool last = Interlocked.Decrement(ref appDomainCount) == 0;
             _app_exit_callback();
-            if (flag)
+            if (last)
             {
                 uninitializeProcess();
             }
@@ -3386,7 +3386,7 @@ internal partial class Module1
             {
                 cleanup(this0, null);
             }
-            throwModuleLoadException(handleGetTarget((gcroot*)this0), (Exception)null);
+            throwModuleLoadException(handleGetTarget((gcroot*)this0), null);
         }
     }
 
@@ -3507,16 +3507,16 @@ internal partial class Module1
             _AtModuleExit_m(&_Fac_tidy_m);
         }
 
-        var num = (std._Fac_node*)@new(8u);
+        var node = (std._Fac_node*)@new(8u);
         var res = false;
         std._Fac_node* result;
         try
         {
-            if (num != null)
+            if (node != null)
             {
-                *(int*)num = (int)facetList;
-                *(int*)((nint)num + 4) = (int)_Left;
-                result = num;
+                *(int*)node = (int)facetList;
+                *(int*)((nint)node + 4) = (int)_Left;
+                result = node;
                 res = true;
             }
             else
@@ -3530,7 +3530,7 @@ internal partial class Module1
         {
             if (!res)
             {
-                delete((void*)num);
+                delete((void*)node);
             }
         }
         facetList = result;
@@ -3618,26 +3618,26 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool tryLockEnter()
     {
-        var obj = false;
+        var ret = false;
         if (lockExists())
         {
             Monitor.Enter(getLockObject());
-            obj = true;
+            ret = true;
         }
-        return obj;
+        return ret;
     }
 
     [DebuggerStepThrough]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool tryLockExit()
     {
-        var obj = false;
+        var ret = false;
         if (lockExists())
         {
             Monitor.Exit(getLockObject());
-            obj = true;
+            ret = true;
         }
-        return obj;
+        return ret;
     }
 
     [DebuggerStepThrough]
@@ -3661,9 +3661,8 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe int _initatexit_m()
     {
-        var dwResult = true;
         var result = 0;
-        if (ensureLock() == dwResult)
+        if (ensureLock())
         {
             IntPtr ptr = Marshal.AllocHGlobal(128);
             __onexitbegin_m = (delegate*<void>*)_encode_pointer(ptr.ToPointer());
@@ -3677,8 +3676,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static unsafe int _initatexit_app_domain()
     {
-        var dwResult = true;
-        if (ensureLock() == dwResult)
+        if (ensureLock())
         {
             IntPtr ptr = Marshal.AllocHGlobal(128);
             __onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(ptr.ToPointer());
