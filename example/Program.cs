@@ -65,7 +65,7 @@ namespace clm_win32.Example
             clm_win32.Log.EventViewerLogWarningGuard.guard* guard = (clm_win32.Log.EventViewerLogWarningGuard.guard*)Module1.@new(4u);
             *(int*)guard = (int)stream;
             Module1.guardWrite(guard, Native.Chars("Warning 0x80004005"), false);
-            Module1.guardWrite(guard, (sbyte*)Module1.stringCStr((std.p*)((nint)warning + 132)), true);
+            Module1.guardWrite(guard, Module1.stringCStr((std.p*)((nint)warning + 132)), true);
             std.p* text = Module1.stringStreamGet(stream, (std.p*)Module1.@new(28u));
             Report("setWarning(0x80004005, ...) and guardWrite twice", *(int*)((nint)warning + 128), (std.p*)((nint)warning + 132), "stream \"" + Native.Text(text).Replace("\n", "\\n") + "\"");
             Module1.destroyStringStream(stream);

@@ -139,29 +139,29 @@ typedef struct {
     } bx;
     uint32_t size;
     uint32_t res;
-} string28;
+} std_string;
 
-char *stringData(string28 *s)
+char *stringData(std_string *s)
 {
     return s->res < 16 ? s->bx.buf : (char *)(uintptr_t)s->bx.ptr;
 }
 
-const char *stringCStr(string28 *s)
+const char *stringCStr(std_string *s)
 {
     return stringData(s);
 }
 
-uint32_t stringSize(string28 *s)
+uint32_t stringSize(std_string *s)
 {
     return s->size;
 }
 
-int stringEmpty(string28 *s)
+int stringEmpty(std_string *s)
 {
     return s->size == 0;
 }
 
-string28 *constructString(string28 *s)
+std_string *constructString(std_string *s)
 {
     s->aux = 0;
     s->bx.buf[0] = 0;
@@ -170,14 +170,14 @@ string28 *constructString(string28 *s)
     return s;
 }
 
-void destroyString(string28 *s)
+void destroyString(std_string *s)
 {
     if (s->res >= 16)
         operatorDelete((void *)(uintptr_t)s->bx.ptr);
     constructString(s);
 }
 
-static void reserveBytes(string28 *s, uint32_t length)
+static void reserveBytes(std_string *s, uint32_t length)
 {
     char *memory;
     uint32_t capacity;
@@ -195,7 +195,7 @@ static void reserveBytes(string28 *s, uint32_t length)
     s->res = capacity;
 }
 
-static string28 *assignBytes(string28 *s, const char *text, uint32_t length)
+static std_string *assignBytes(std_string *s, const char *text, uint32_t length)
 {
     reserveBytes(s, length);
     memmove(stringData(s), text, length);
@@ -204,7 +204,7 @@ static string28 *assignBytes(string28 *s, const char *text, uint32_t length)
     return s;
 }
 
-static string28 *appendBytes(string28 *s, const char *text, uint32_t length)
+static std_string *appendBytes(std_string *s, const char *text, uint32_t length)
 {
     reserveBytes(s, s->size + length);
     memcpy(stringData(s) + s->size, text, length);
@@ -213,33 +213,33 @@ static string28 *appendBytes(string28 *s, const char *text, uint32_t length)
     return s;
 }
 
-string28 *assignString(string28 *s, const char *text)
+std_string *assignString(std_string *s, const char *text)
 {
     return assignBytes(s, text, (uint32_t)strlen(text));
 }
 
-string28 *assignStringCopy(string28 *s, string28 *other)
+std_string *assignStringCopy(std_string *s, std_string *other)
 {
     return s == other ? s : assignBytes(s, stringData(other), other->size);
 }
 
-string28 *constructStringFromChars(string28 *s, const char *text)
+std_string *constructStringFromChars(std_string *s, const char *text)
 {
     return assignString(constructString(s), text);
 }
 
-string28 *copyConstructString(string28 *s, string28 *other)
+std_string *copyConstructString(std_string *s, std_string *other)
 {
     return assignStringCopy(constructString(s), other);
 }
 
-void clearString(string28 *s)
+void clearString(std_string *s)
 {
     s->size = 0;
     stringData(s)[0] = 0;
 }
 
-int stringLess(string28 *left, string28 *right)
+int stringLess(std_string *left, std_string *right)
 {
     uint32_t length = left->size < right->size ? left->size : right->size;
     int order = memcmp(stringData(left), stringData(right), length);
@@ -250,45 +250,45 @@ int stringLess(string28 *left, string28 *right)
 /* std::ostringstream, on a std::string */
 typedef struct {
     uint32_t rdbuf;
-    string28 text;
-} stringstream32;
+    std_string text;
+} std_ostringstream;
 
-stringstream32 *constructStringStream(stringstream32 *stream, int mode, int unused)
+std_ostringstream *constructStringStream(std_ostringstream *stream, int mode, int unused)
 {
     constructString(&stream->text);
     stream->rdbuf = (uint32_t)(uintptr_t)&stream->text;
     return stream;
 }
 
-void destroyStringStream(stringstream32 *stream)
+void destroyStringStream(std_ostringstream *stream)
 {
     destroyString(&stream->text);
     stream->rdbuf = 0;
 }
 
-string28 *stringStreamGet(stringstream32 *stream, string28 *result)
+std_string *stringStreamGet(std_ostringstream *stream, std_string *result)
 {
     return copyConstructString(result, &stream->text);
 }
 
-string28 *streamBuffer(stringstream32 *stream)
+std_string *streamBuffer(std_ostringstream *stream)
 {
-    return (string28 *)(uintptr_t)stream->rdbuf;
+    return (std_string *)(uintptr_t)stream->rdbuf;
 }
 
-int bufferPutChars(string28 *buffer, const char *text, int count)
+int bufferPutChars(std_string *buffer, const char *text, int count)
 {
     appendBytes(buffer, text, (uint32_t)count);
     return count;
 }
 
-int bufferPutChar(string28 *buffer, char c)
+int bufferPutChar(std_string *buffer, char c)
 {
     appendBytes(buffer, &c, 1);
     return (unsigned char)c;
 }
 
-stringstream32 *flushStream(stringstream32 *stream)
+std_ostringstream *flushStream(std_ostringstream *stream)
 {
     return stream;
 }
@@ -368,12 +368,12 @@ void *facetRelease(void *facet)
 /* SetLocalTime: reports the time it was asked to set; takeLocalTime hands the last report over. */
 typedef struct {
     uint16_t year, month, dayOfWeek, day, hour, minute, second, milliseconds;
-} systemtime16;
+} SYSTEMTIME;
 
-static systemtime16 last_local_time;
+static SYSTEMTIME last_local_time;
 static int local_time_reported;
 
-int SetLocalTime(const systemtime16 *time)
+int SetLocalTime(const SYSTEMTIME *time)
 {
     fprintf(stderr, "SetLocalTime stand-in: asked to set %04u-%02u-%02u %02u:%02u:%02u.%03u (clock left as it is)\n",
             time->year, time->month, time->day, time->hour, time->minute, time->second, time->milliseconds);
@@ -382,7 +382,7 @@ int SetLocalTime(const systemtime16 *time)
     return 1;
 }
 
-int takeLocalTime(systemtime16 *time)
+int takeLocalTime(SYSTEMTIME *time)
 {
     int reported = local_time_reported;
 
