@@ -31,6 +31,7 @@ namespace clm_win32.SNTP
                 byte[] response;
                 DateTime sent;
                 DateTime received;
+                DateTime transmitted;
 
                 using (UdpClient client = new UdpClient(server, Port))
                 {
@@ -42,14 +43,15 @@ namespace clm_win32.SNTP
                     received = DateTime.UtcNow;
                 }
                 // A server-mode answer, neither unsynchronized (leap indicator 3) nor a refusal (stratum 0), with a transmit time
-                if (response.Length < 48 || (response[0] & 0x07) != 4 || (response[0] & 0xC0) == 0xC0 || response[1] == 0 || ReadTimestamp(response, 40) == Epoch)
+                transmitted = response.Length < 48 ? Epoch : ReadTimestamp(response, 40);
+                if (transmitted == Epoch || (response[0] & 0x07) != 4 || (response[0] & 0xC0) == 0xC0 || response[1] == 0)
                 {
                     Module1.toNativeString("The time server " + server + " sent no usable SNTP answer.", errorMessage);
                     return Module1.HRESULT_FROM_WIN32(13u); // ERROR_INVALID_DATA
                 }
 
                 // Offset of the server's clock: ((T2 - T1) + (T3 - T4)) / 2
-                TimeSpan offset = TimeSpan.FromTicks(((ReadTimestamp(response, 32) - sent) + (ReadTimestamp(response, 40) - received)).Ticks / 2);
+                TimeSpan offset = TimeSpan.FromTicks(((ReadTimestamp(response, 32) - sent) + (transmitted - received)).Ticks / 2);
                 if (Math.Abs(offset.TotalSeconds) > maxDifference)
                 {
                     DateTime now = DateTime.Now + offset;
